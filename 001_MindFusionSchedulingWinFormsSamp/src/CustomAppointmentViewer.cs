@@ -7,6 +7,9 @@ using MindFusion.Scheduling;
 using System.Drawing.Imaging;
 using MindFusion.Text;
 
+using Brush = System.Drawing.Brush;
+using SolidBrush = System.Drawing.SolidBrush;
+
 namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing
 {
 	/// <summary>

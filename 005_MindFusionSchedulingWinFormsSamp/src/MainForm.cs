@@ -104,7 +104,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.MinApp
             // calendar
             // 
             this._calendar.CurrentTime = new System.DateTime(2008, 3, 6, 14, 59, 48, 413);
-            this._calendar.CurrentView = MindFusion.Scheduling.CalendarView.WeekRange;
+            this._calendar.CurrentView = MindFusion.Scheduling.WinForms.CalendarView.WeekRange;
             this._calendar.Date = new System.DateTime(2005, 8, 17, 0, 0, 0, 0);
             this._calendar.DateTimeFormat = ((System.Globalization.DateTimeFormatInfo)(resources.GetObject("_calendar.DateTimeFormat")));
             this._calendar.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -113,7 +113,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.MinApp
             this._calendar.Name = "_calendar";
             this._calendar.Size = new System.Drawing.Size(352, 299);
             this._calendar.TabIndex = 2;
-            this._calendar.Theme = MindFusion.Scheduling.ThemeType.Office2007;
+            this._calendar.Theme = MindFusion.Scheduling.WinForms.ThemeType.Office2007;
             // 
             // toolBar
             // 
