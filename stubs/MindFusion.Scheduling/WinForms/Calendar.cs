@@ -295,6 +295,18 @@ namespace MindFusion.Scheduling.WinForms
 		/// </summary>
 		private int _scroll;
 
+		/// <summary>
+		/// The selected item, drawn with the selected styles.
+		/// </summary>
+		internal Item _selectedItem;
+		/// <summary>
+		/// The selected cells: those from _selectionStart to _selectionEnd, of _selectionResource
+		/// where the view has resources; no selection while _selectionStart is null.
+		/// </summary>
+		internal DateTime? _selectionStart;
+		internal DateTime _selectionEnd;
+		internal Resource _selectionResource;
+
 		#endregion
 	}
 }
