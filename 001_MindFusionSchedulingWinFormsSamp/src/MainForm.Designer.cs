@@ -585,7 +585,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing
 			this.Controls.Add(this._mainMenu);
 			this.Controls.Add(this._statusBar);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-			this.IsMdiContainer = true;
+			this.IsMdiContainer = false;
 			this.Name = "MainForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "MindFusion.Scheduling Sample: Advanced Item Drawing";

@@ -72,7 +72,7 @@ namespace MindFusion.Text
 					{
 						Word word = words[next];
 						float width = graphics.MeasureString(word.Text, word.Font).Width;
-						float space = first ? 0 : graphics.MeasureString(" ", word.Font).Width / 2;
+						float space = first ? 0 : SpaceWidth(graphics, word.Font);
 						// A word wider than a wide line is placed anyway, or it would never be.
 						bool force = first && span.Value - span.Key > polygonWidth * 0.6f;
 						if (x + space + width > span.Value && !force)
@@ -85,6 +85,14 @@ namespace MindFusion.Text
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// The width a space adds between two words; a lone space measures next to nothing.
+		/// </summary>
+		private static float SpaceWidth(IGraphics graphics, Font font)
+		{
+			return graphics.MeasureString("x x", font).Width - graphics.MeasureString("xx", font).Width;
 		}
 
 		private static float PolygonWidth(PointF[] polygon)
