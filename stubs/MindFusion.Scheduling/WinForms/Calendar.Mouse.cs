@@ -86,6 +86,12 @@ namespace MindFusion.Scheduling.WinForms
 
 			if (_dragMode == DragMode.Item && !_dragMoved)
 			{
+				// Items with no cell under them (info-header bars) and locked ones stay put.
+				if (_anchorCell == null || _dragItem.Locked || !_dragItem.AllowMove)
+				{
+					ResetDrag();
+					return;
+				}
 				var args = new ItemModifyConfirmEventArgs(_dragItem);
 				OnItemModifying(args);
 				if (!args.Confirm || _dragMode != DragMode.Item)
@@ -207,9 +213,7 @@ namespace MindFusion.Scheduling.WinForms
 				_dragItemStart = item.StartTime;
 				_dragItemEnd = item.EndTime;
 				_anchorCell = cell;
-				_editOnClick = wasSelected && e.Clicks == 1;
-				if (cell == null || item.Locked || !item.AllowMove)
-					_dragMode = DragMode.None;
+				_editOnClick = wasSelected && e.Clicks == 1 && !item.Locked;
 			}
 
 			Rectangle bounds = GetItemBounds(item);

@@ -1,0 +1,363 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MindFusion.Scheduling;
+using MindFusion.Scheduling.WinForms;
+using Xunit;
+
+using P001 = MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing;
+using P004 = MindFusion.Scheduling.WinForms.Samples.CS.CustomViewers;
+using P008 = MindFusion.Scheduling.WinForms.Samples.CS.GoogleCalendar;
+using P010 = MindFusion.Scheduling.WinForms.Samples.CS.ResourceSchedule;
+
+namespace Tests
+{
+	/// <summary>
+	/// The calendar driven by the mouse through the parts' own handlers: the control's protected
+	/// mouse methods are called as Windows Forms calls them, on the layout the calendar drew.
+	/// </summary>
+	public class InteractionTests
+	{
+		[Fact]
+		public void Part001_IconDropAddsTheImageOnlyOnAnItem()
+		{
+			Open(() => new P001.MainForm(), form =>
+			{
+				Calendar calendar = Field<Calendar>(form, "calendar");
+				var target = (P001.CustomAppointment)calendar.Schedule.Items[0];
+				int before = target.HeaderImages.Count;
+				Image icon = Field<PictureBox>(form, "icon1").Image;
+
+				DragEventArgs drop = Drop(calendar, new P001.IconDragData(icon), Center(calendar.GetItemBounds(target)));
+				Call(form, "calendar_DragOver", calendar, drop);
+				Assert.Equal(DragDropEffects.Copy, drop.Effect);
+				Call(form, "calendar_DragDrop", calendar, drop);
+				Assert.Equal(before + 1, target.HeaderImages.Count);
+				Assert.Same(icon, target.HeaderImages.Last());
+
+				int[] counts = calendar.Schedule.Items.Select(i => ((P001.CustomAppointment)i).HeaderImages.Count).ToArray();
+				drop = Drop(calendar, new P001.IconDragData(icon), Center(EmptyCells(calendar).First().Bounds));
+				Call(form, "calendar_DragOver", calendar, drop);
+				Assert.Equal(DragDropEffects.None, drop.Effect);
+				Call(form, "calendar_DragDrop", calendar, drop);
+				Assert.Equal(counts, calendar.Schedule.Items.Select(i => ((P001.CustomAppointment)i).HeaderImages.Count));
+			});
+		}
+
+		[Fact]
+		public void Part001_DrawingOnEmptyCellsMakesACustomAppointmentFromTheTrackbars()
+		{
+			Open(() => new P001.MainForm(), form =>
+			{
+				Calendar calendar = Field<Calendar>(form, "calendar");
+				Field<TrackBar>(form, "trackRoundness").Value = 3;
+				Field<TrackBar>(form, "trackTransparency").Value = 7;
+				List<Cell> cells = Cells(calendar);
+				int row = cells.FindIndex(c => calendar.GetItemAt(Center(c.Bounds)) == null);
+				Cell first = cells[row], last = cells[row + 2];
+				Assert.Equal(first.Bounds.X, last.Bounds.X);
+
+				Drag(calendar, Center(first.Bounds), Center(last.Bounds));
+				Assert.Equal(6, calendar.Schedule.Items.Count);
+				var created = Assert.IsType<P001.CustomAppointment>(calendar.Schedule.Items[5]);
+				Assert.Equal(3, created.Radius);
+				Assert.Equal(70, created.Transparency);
+				Assert.Equal(first.Start, created.StartTime);
+				Assert.Equal(last.End, created.EndTime);
+
+				// In-place editing through the class's [ItemEditor]: Enter writes the header.
+				P001.ItemEditorEx editor = calendar.Controls.OfType<P001.ItemEditorEx>().Single();
+				editor.Text = "Lunch";
+				Raise(editor, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+				Assert.Equal("Lunch", created.HeaderText);
+				Assert.Empty(calendar.Controls.OfType<P001.ItemEditorEx>());
+			});
+		}
+
+		[Fact]
+		public void Part001_DoubleClickEditsTheItemInAppointmentForm()
+		{
+			Open(() => new P001.MainForm(), form =>
+			{
+				Calendar calendar = Field<Calendar>(form, "calendar");
+				Item item = calendar.Schedule.Items[0];
+				Point point = Center(calendar.GetItemBounds(item));
+
+				Answer<AppointmentForm>(dialog =>
+				{
+					Field<TextBox>(dialog, "_header").Text = "Changed";
+					dialog.AcceptButton.PerformClick();
+				});
+				DoubleClick(calendar, point);
+				Assert.Equal("Changed", item.HeaderText);
+
+				DateTime start = item.StartTime;
+				Answer<AppointmentForm>(dialog =>
+				{
+					Field<TextBox>(dialog, "_header").Text = "Dropped";
+					Field<DateTimePicker>(dialog, "_start").Value = start.AddHours(1);
+					dialog.CancelButton.PerformClick();
+				});
+				DoubleClick(calendar, point);
+				Assert.Equal("Changed", item.HeaderText);
+				Assert.Equal(start, item.StartTime);
+			});
+		}
+
+		[Fact]
+		public void Part004_CreateAddsAMyItemFromItemFormAndDrawingCreatesNothing()
+		{
+			Open(() => new P004.MainForm(), form =>
+			{
+				Calendar calendar = Field<Calendar>(form, "_calendar");
+				List<Cell> empty = EmptyCells(calendar).ToList();
+				Drag(calendar, Center(empty[0].Bounds), Center(empty[3].Bounds));
+				Assert.Equal(2, calendar.Schedule.Items.Count);
+
+				Answer<P004.ItemForm>(dialog =>
+				{
+					Field<TextBox>(dialog, "_tbHeader").Text = "Dentist";
+					Field<TextBox>(dialog, "_tbDescription").Text = "Check-up";
+					Field<DateTimePicker>(dialog, "_dtStart").Value = new DateTime(2010, 1, 1, 9, 30, 0);
+					Field<Button>(dialog, "_btnOK").PerformClick();
+				});
+				Call(form, "button1_Click", null, EventArgs.Empty);
+				Assert.Equal(3, calendar.Schedule.Items.Count);
+				Item item = calendar.Schedule.Items[2];
+				Assert.Equal("MyItem", item.GetType().Name);
+				Assert.Equal(new DateTime(2006, 5, 16, 9, 30, 0), item.StartTime);
+				Assert.Equal(new DateTime(2006, 5, 16, 14, 30, 0), item.EndTime);
+				Assert.Equal("Dentist", item.HeaderText);
+				Assert.Equal("Check-up", item.DescriptionText);
+				Assert.True(item.Locked);
+
+				Answer<P004.ItemForm>(dialog => Field<Button>(dialog, "_btnCancel").PerformClick());
+				Call(form, "button1_Click", null, EventArgs.Empty);
+				Assert.Equal(3, calendar.Schedule.Items.Count);
+			});
+		}
+
+		[Fact]
+		public void Part008_InfoHeaderDoubleClickCueOverlayAndItsGuards()
+		{
+			Open(() => new P008.MainForm(), form =>
+			{
+				Calendar calendar = Field<Calendar>(form, "calendar1");
+				DateTime day = calendar.TimetableSettings.Dates[2];
+
+				// A double click in the third column's info header adds an all-day item for its date.
+				DoubleClick(calendar, Center(calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 2)));
+				Item allDay = Assert.Single(calendar.Schedule.Items);
+				Assert.True(allDay.AllDayEvent);
+				Assert.Equal(day, allDay.StartTime);
+				Assert.Equal(day.AddDays(1), allDay.EndTime);
+
+				// Two items drawn on that column's cells (EnableDragCreate), below the overlay's rows;
+				// the second stays selected.
+				List<Cell> column = Cells(calendar).Where(c => c.Start.Date == day).OrderBy(c => c.Start).ToList();
+				Item other = Create(calendar, column[8], column[9]);
+				Item selected = Create(calendar, column[12], column[13]);
+				Assert.Equal(3, calendar.Schedule.Items.Count);
+
+				// The cue opens the overlay; Click, raised after HiddenItemClick, leaves it open.
+				Rectangle cue = LayoutList(calendar, "Cues").Where(c => Get<DateTime>(c, "Date") == day)
+					.Select(c => Get<Rectangle>(c, "Bounds")).Single();
+				Click(calendar, Center(cue));
+				Assert.Equal(2, Field<int>(form, "infoColumn"));
+
+				// While it is open, clicks inside it select, move and edit nothing.
+				Click(calendar, Center(calendar.GetItemBounds(other)));
+				Assert.Same(selected, Field<Item>(calendar, "_selectedItem"));
+				DateTime start = selected.StartTime;
+				Rectangle bounds = calendar.GetItemBounds(selected);
+				Drag(calendar, Center(bounds), Center(bounds) + new Size(0, 3 * calendar.TimetableSettings.CellSize));
+				Assert.Equal(start, selected.StartTime);
+				Click(calendar, Center(calendar.GetItemBounds(selected)));
+				Pump(SystemInformation.DoubleClickTime + 300);
+				Assert.Empty(calendar.Controls.OfType<TextBox>());
+				Assert.Equal(2, Field<int>(form, "infoColumn"));
+
+				// A click outside closes it.
+				Click(calendar, Center(Cells(calendar).First(c => c.Start.Date == calendar.TimetableSettings.Dates[0]).Bounds));
+				Assert.Equal(-1, Field<int>(form, "infoColumn"));
+			});
+		}
+
+		[Fact]
+		public void Part010_TooltipShowsTheCustomText()
+		{
+			Open(() => new P010.MainForm(), form =>
+			{
+				Calendar calendar = Field<Calendar>(form, "calendar");
+				Item item = calendar.Schedule.Items.First(i => !calendar.GetItemBounds(i).IsEmpty);
+				string shown = null;
+				calendar.ItemTooltipDisplaying += (sender, e) => shown = e.Tooltip;
+				Raise(calendar, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, Center(calendar.GetItemBounds(item)).X,
+					Center(calendar.GetItemBounds(item)).Y, 0));
+				Assert.Equal("This is a custom tooltip for item " + item.HeaderText, shown);
+				Assert.NotNull(Field<ToolTip>(calendar, "_toolTip"));
+			});
+		}
+
+		#region Helpers
+
+		class Cell
+		{
+			public Rectangle Bounds;
+			public DateTime Start;
+			public DateTime End;
+		}
+
+		static void Open(Func<Form> start, Action<Form> check)
+		{
+			Sta.Run(() =>
+			{
+				using (Form form = start())
+				{
+					form.Show();
+					Application.DoEvents();
+					check(form);
+				}
+			});
+		}
+
+		static T Field<T>(object owner, string name)
+		{
+			for (Type type = owner.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (field != null)
+					return (T)field.GetValue(owner);
+			}
+			throw new MissingFieldException(owner.GetType().Name, name);
+		}
+
+		static T Get<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name).GetValue(owner);
+		}
+
+		/// <summary>
+		/// A list of the layout the calendar last drew (Cells, Items, Areas, Cues).
+		/// </summary>
+		static IEnumerable<object> LayoutList(Calendar calendar, string name)
+		{
+			object layout = typeof(Calendar).GetProperty("CurrentLayout", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(calendar);
+			return ((IEnumerable)layout.GetType().GetField(name).GetValue(layout)).Cast<object>().ToList();
+		}
+
+		static List<Cell> Cells(Calendar calendar)
+		{
+			return LayoutList(calendar, "Cells").Select(c => new Cell { Bounds = Get<Rectangle>(c, "Bounds"),
+				Start = Get<DateTime>(c, "Start"), End = Get<DateTime>(c, "End") }).ToList();
+		}
+
+		static IEnumerable<Cell> EmptyCells(Calendar calendar)
+		{
+			return Cells(calendar).Where(c => calendar.GetItemAt(Center(c.Bounds)) == null);
+		}
+
+		static Point Center(Rectangle bounds)
+		{
+			Assert.False(bounds.IsEmpty);
+			return new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
+		}
+
+		static void Call(object owner, string method, params object[] args)
+		{
+			owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+		}
+
+		/// <summary>
+		/// Calls a control's protected On... method, as its window messages would.
+		/// </summary>
+		static void Raise(Control control, string method, EventArgs e)
+		{
+			typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+		}
+
+		static MouseEventArgs Left(int clicks, Point point)
+		{
+			return new MouseEventArgs(MouseButtons.Left, clicks, point.X, point.Y, 0);
+		}
+
+		static void Drag(Calendar calendar, Point from, Point to)
+		{
+			Raise(calendar, "OnMouseDown", Left(1, from));
+			for (int step = 1; step <= 4; step++)
+				Raise(calendar, "OnMouseMove", Left(0, from + new Size((to.X - from.X) * step / 4, (to.Y - from.Y) * step / 4)));
+			Raise(calendar, "OnMouseUp", Left(1, to));
+		}
+
+		/// <summary>
+		/// Down, Click and up, in Mono's order, with the cursor over the point (008 reads it).
+		/// </summary>
+		static void Click(Calendar calendar, Point point)
+		{
+			Cursor.Position = calendar.PointToScreen(point);
+			Raise(calendar, "OnMouseDown", Left(1, point));
+			Raise(calendar, "OnClick", Left(1, point));
+			Raise(calendar, "OnMouseUp", Left(1, point));
+		}
+
+		static void DoubleClick(Calendar calendar, Point point)
+		{
+			Click(calendar, point);
+			Raise(calendar, "OnMouseDown", Left(2, point));
+			Raise(calendar, "OnMouseDoubleClick", Left(2, point));
+			Raise(calendar, "OnMouseUp", Left(2, point));
+		}
+
+		/// <summary>
+		/// Draws an item over two cells; Escape closes its in-place editor.
+		/// </summary>
+		static Item Create(Calendar calendar, Cell first, Cell last)
+		{
+			int count = calendar.Schedule.Items.Count;
+			Drag(calendar, Center(first.Bounds), Center(last.Bounds));
+			Assert.Equal(count + 1, calendar.Schedule.Items.Count);
+			Raise(calendar.Controls.OfType<TextBox>().Single(), "OnKeyDown", new KeyEventArgs(Keys.Escape));
+			return calendar.Schedule.Items[count];
+		}
+
+		static DragEventArgs Drop(Calendar calendar, object data, Point point)
+		{
+			Point screen = calendar.PointToScreen(point);
+			return new DragEventArgs(new DataObject(data), 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.None);
+		}
+
+		/// <summary>
+		/// Answers the next modal dialog of type T, once it shows, from a timer.
+		/// </summary>
+		static void Answer<T>(Action<T> answer) where T : Form
+		{
+			var timer = new Timer { Interval = 100 };
+			timer.Tick += (sender, e) =>
+			{
+				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (dialog == null)
+					return;
+				timer.Dispose();
+				answer(dialog);
+			};
+			timer.Start();
+		}
+
+		static void Pump(int milliseconds)
+		{
+			var watch = Stopwatch.StartNew();
+			while (watch.ElapsedMilliseconds < milliseconds)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+		}
+
+		#endregion
+	}
+}
