@@ -31,6 +31,7 @@ namespace MindFusion.Scheduling.WinForms
 			int scroll = Math.Max(0, Math.Min(_scroll, count - 1));
 			int extent = horizontal ? area.Width : area.Height;
 			int visible = Math.Max(1, Math.Min(count - scroll, (extent + cellSize - 1) / cellSize));
+			SetScroll(horizontal ? _hScrollBar : _vScrollBar, scroll, count, Math.Max(1, extent / cellSize));
 			// Cell k spans starts[k] to starts[k + 1], from edges[k] to edges[k + 1].
 			var starts = new DateTime[visible + 1];
 			var edges = new int[visible + 1];

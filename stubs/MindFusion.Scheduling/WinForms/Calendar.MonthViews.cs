@@ -78,13 +78,17 @@ namespace MindFusion.Scheduling.WinForms
 			// Rows share the height, each at least as tall as its items need.
 			int share = (area.Bottom - top) / weeks;
 			int scroll = Math.Max(0, Math.Min(_scroll, weeks - 1));
+			int shown = 0;
 			for (int week = scroll; week < weeks && top < area.Bottom; week++)
 			{
 				List<Bar> bars = WeekBars(first.AddDays(7 * week));
 				Rectangle row = new Rectangle(area.X, top, area.Width, Math.Max(share, RowNeed(bars)));
 				PaintWeekRow(graphics, row, first.AddDays(7 * week), bars, day => day >= _date.Date && day <= end, false);
 				top = row.Bottom;
+				if (top <= area.Bottom)
+					shown++;
 			}
+			SetScroll(_vScrollBar, scroll, weeks, Math.Max(1, shown));
 		}
 
 		/// <summary>

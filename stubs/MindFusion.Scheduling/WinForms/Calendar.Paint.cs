@@ -49,6 +49,10 @@ namespace MindFusion.Scheduling.WinForms
 			graphics.Clear(_themeColors.Back);
 
 			Rectangle area = ClientRectangle;
+			if (_vScrollBar.Visible)
+				area.Width -= _vScrollBar.Width;
+			if (_hScrollBar.Visible)
+				area.Height -= _hScrollBar.Height;
 			Rectangle footer = new Rectangle(area.X, area.Bottom - FooterSize, area.Width, FooterSize);
 			area.Height -= FooterSize;
 

@@ -56,14 +56,25 @@ namespace MindFusion.Scheduling.WinForms
 
 			state = graphics.Save();
 			graphics.IntersectClip(new Rectangle(area.Left, rowsTop, area.Width, area.Bottom - rowsTop));
+			// The resource rows, from the first scrolled to
+			int firstResource = Math.Max(0, Math.Min(_rowScroll, Resources.Count - 1));
 			var rows = new List<Rectangle>();
-			for (int r = 0; r < Resources.Count && rowsTop + r * laneSize < area.Bottom; r++)
-				rows.Add(new Rectangle(area.Left, rowsTop + r * laneSize, area.Width, laneSize));
+			var rowResources = new List<Resource>();
+			for (int r = firstResource; r < Resources.Count && rowsTop + rows.Count * laneSize < area.Bottom; r++)
+			{
+				rows.Add(new Rectangle(area.Left, rowsTop + rows.Count * laneSize, area.Width, laneSize));
+				rowResources.Add(Resources[r]);
+			}
+			int unitCount = 0;
+			for (DateTime tick = TimelineStart(_date, bottom.Unit); tick < _endDate && unitCount < 100000; tick = TimelineAdd(tick, bottom.Unit, 1))
+				unitCount++;
+			SetScroll(_hScrollBar, _scroll, unitCount, (area.Right - left) / scale);
+			SetScroll(_vScrollBar, firstResource, Resources.Count, Math.Max(1, (area.Bottom - rowsTop) / laneSize));
 
 			// Resource headers, then the grid cells
 			for (int r = 0; r < rows.Count; r++)
 			{
-				Resource resource = Resources[r];
+				Resource resource = rowResources[r];
 				var bounds = new Rectangle(area.Left, rows[r].Top, ResourceHeaderWidth, laneSize);
 				FillRectangle(graphics, style.HeaderBrush, _themeColors.Header1, bounds);
 				DrawLines(graphics, style.LineColor, bounds, false, true, true);
@@ -77,7 +88,7 @@ namespace MindFusion.Scheduling.WinForms
 			graphics.IntersectClip(new Rectangle(left, rowsTop, area.Right - left, area.Bottom - rowsTop));
 			for (int r = 0; r < rows.Count; r++)
 			{
-				Resource resource = Resources[r];
+				Resource resource = rowResources[r];
 				for (int i = 0; i < ticks.Count; i++)
 				{
 					DateTime start = ticks[i];
@@ -106,7 +117,7 @@ namespace MindFusion.Scheduling.WinForms
 			int itemSize = Math.Max(1, _itemSettings.Size);
 			for (int r = 0; r < rows.Count; r++)
 			{
-				Resource resource = Resources[r];
+				Resource resource = rowResources[r];
 				var shown = items.FindAll(item => item.Resources.Contains(resource));
 				SortForLanes(shown);
 				int[] lanes, laneCounts;
@@ -129,7 +140,7 @@ namespace MindFusion.Scheduling.WinForms
 
 			for (int r = 0; r < rows.Count; r++)
 			{
-				Resource resource = Resources[r];
+				Resource resource = rowResources[r];
 				for (int i = 0; i < ticks.Count; i++)
 				{
 					DateTime start = ticks[i];

@@ -117,6 +117,7 @@ namespace MindFusion.Scheduling.WinForms
 			int cellsPerDay = (int)Math.Max(1, TimeSpan.TicksPerDay / cellTicks);
 			int firstRow = Math.Min(_vScrollPos, cellsPerDay - 1);
 			int rows = Math.Min(cellsPerDay - firstRow, (Math.Max(0, area.Bottom - top) + cellSize - 1) / cellSize);
+			SetScroll(_vScrollBar, firstRow, cellsPerDay, Math.Max(1, (area.Bottom - top) / cellSize));
 			var viewStart = new TimeSpan(firstRow * cellTicks);
 			var viewEnd = new TimeSpan((firstRow + rows) * cellTicks);
 			int left = area.Left + TimetableTimelineWidth;

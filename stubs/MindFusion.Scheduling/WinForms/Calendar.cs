@@ -33,6 +33,7 @@ namespace MindFusion.Scheduling.WinForms
 			AllowInplaceEdit = true;
 			FirstWeekendDay = DayOfWeek.Saturday;
 			Theme = ThemeType.Standard;
+			CreateScrollBars();
 		}
 
 		#region ISupportInitialize
@@ -87,7 +88,7 @@ namespace MindFusion.Scheduling.WinForms
 		public CalendarView CurrentView
 		{
 			get { return _currentView; }
-			set { _currentView = value; _scroll = 0; Invalidate(); }
+			set { _currentView = value; _scroll = 0; ShowScrollBars(); Invalidate(); }
 		}
 
 		public CustomDrawElements CustomDraw
