@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using MindFusion.Scheduling;
 using MindFusion.Scheduling.WinForms;
 using Xunit;
+using static Tests.Helpers;
 
 using P001 = MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing;
 using P004 = MindFusion.Scheduling.WinForms.Samples.CS.CustomViewers;
@@ -211,30 +212,6 @@ namespace Tests
 			public Rectangle Bounds;
 			public DateTime Start;
 			public DateTime End;
-		}
-
-		static void Open(Func<Form> start, Action<Form> check)
-		{
-			Sta.Run(() =>
-			{
-				using (Form form = start())
-				{
-					form.Show();
-					Application.DoEvents();
-					check(form);
-				}
-			});
-		}
-
-		static T Field<T>(object owner, string name)
-		{
-			for (Type type = owner.GetType(); type != null; type = type.BaseType)
-			{
-				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-				if (field != null)
-					return (T)field.GetValue(owner);
-			}
-			throw new MissingFieldException(owner.GetType().Name, name);
 		}
 
 		static T Get<T>(object owner, string name)

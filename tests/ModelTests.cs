@@ -9,6 +9,7 @@ using MindFusion.Scheduling;
 using MindFusion.Scheduling.WinForms;
 using MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing;
 using Xunit;
+using static Tests.Helpers;
 using AdvancedItemDrawingForm = MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing.MainForm;
 using MinAppForm = MindFusion.Scheduling.WinForms.Samples.CS.MinApp.MainForm;
 using RecurrenceForm = MindFusion.Scheduling.WinForms.Samples.CS.Recurrence.MainForm;
@@ -192,11 +193,6 @@ namespace Tests
 				appointment.Transparency, appointment.ContentsImageAlignment }
 				.Concat(images.Select(image => image == null ? "none" : image.Size + " " +
 					((Bitmap)image).GetPixel(image.Width / 2, image.Height / 2).ToArgb())));
-		}
-
-		private static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 		}
 
 		#endregion

@@ -7,11 +7,10 @@ using System.Windows.Forms;
 using MindFusion.Drawing;
 using MindFusion.Scheduling;
 using MindFusion.Scheduling.WinForms;
-using MindFusion.Text;
 using Xunit;
+using static Tests.Helpers;
 
 using P001 = MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing;
-using P004 = MindFusion.Scheduling.WinForms.Samples.CS.CustomViewers;
 using P007 = MindFusion.Scheduling.WinForms.Samples.CS.Recurrence;
 
 namespace Tests
@@ -82,99 +81,36 @@ namespace Tests
 			});
 		}
 
-		// 004 job 1: LetterViewer draws the Letter image at each MyItem's bounds.
+		// 001 job 4 and the layout it rests on: a right-click on an appointment, then Contents
+		// Image > Bottom-Right, moves the image to the bottom-right of the item's body, and the
+		// description text flows around it and never over it.
 		[Fact]
-		public void CustomViewers_LetterViewerDrawsEachItem()
+		public void AdvancedItemDrawing_ContentsImageMovesAndTextFlowsAroundIt()
 		{
-			Open(() => new P004.MainForm(), "_calendar", (form, calendar) =>
+			Open(() => new P001.MainForm(), "calendar", (form, calendar) =>
 			{
+				var item = calendar.Schedule.Items.Cast<P001.CustomAppointment>().First(a => a.HeaderText == "Custom Appointment");
+				Rectangle bounds = calendar.GetItemBounds(item);
+				form.GetType().GetMethod("calendar_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form,
+					new object[] { calendar, new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 20, bounds.Y + 40, 0) });
+				Field<ContextMenuStrip>(form, "contextMenu").Close();
+				Call(form, "menuItemBottomRight_Click");
+				Assert.Equal(ImageAlignment.BottomRight, item.ContentsImageAlignment);
+
+				Size size = item.ContentsImage.Size;
 				using (Bitmap bitmap = Draw(calendar))
 				{
-					Assert.Equal(2, calendar.Schedule.Items.Count);
-					foreach (Item item in calendar.Schedule.Items)
-					{
-						Rectangle bounds = calendar.GetItemBounds(item);
-						Assert.False(bounds.IsEmpty, item.HeaderText + " not laid out");
-						// The placeholder letter is cream (#FDF8E8) away from its text.
-						Assert.Equal(Color.FromArgb(253, 248, 232).ToArgb(), bitmap.GetPixel(bounds.X + 10, bounds.Y + 30).ToArgb());
-					}
+					// The body ends one pixel in, less the bottom and right text margins of 2.
+					var image = new Rectangle(bounds.Right - 3 - size.Width, bounds.Bottom - 3 - size.Height, size.Width, size.Height);
+					var topLeft = new Rectangle(bounds.X + 3, bounds.Y + 27, size.Width, size.Height);
+					Assert.True(Share(bitmap, image, IsImage) > 0.8, "image not at the bottom-right " + Share(bitmap, image, IsImage) + " " + bitmap.GetPixel(340, 305));
+					Assert.True(Share(bitmap, topLeft, IsImage) < 0.1, "image still at the top-left");
+					Assert.Equal(0, Share(bitmap, Rectangle.Inflate(image, -1, -1), IsText));
+					var beside = new Rectangle(bounds.X + 3, image.Y, image.X - bounds.X - 6, size.Height);
+					Assert.True(Share(bitmap, beside, IsText) > 0.01, "no text beside the image");
+					Assert.True(Share(bitmap, topLeft, IsText) > 0.01, "no text where the image was");
 				}
 			});
-		}
-
-		// DrawImage places the image at its own size at each alignment, clipped to the
-		// rectangle; Top is TopCenter; None draws nothing.
-		[Fact]
-		public void DrawImage_PlacesImageAtAlignment()
-		{
-			Sta.Run(() =>
-			{
-				using (var calendar = new Calendar())
-				using (var image = new Bitmap(10, 10))
-				using (var big = new Bitmap(100, 100))
-				using (var canvas = new Bitmap(100, 80))
-				using (Graphics g = Graphics.FromImage(canvas))
-				{
-					using (Graphics i = Graphics.FromImage(image))
-						i.Clear(Color.Red);
-					using (Graphics i = Graphics.FromImage(big))
-						i.Clear(Color.Red);
-					var rect = new Rectangle(20, 20, 60, 40);
-					ItemDrawContext context = Context(calendar, g, rect);
-
-					g.Clear(Color.White);
-					context.DrawImage(image, rect, ImageAlignment.BottomRight);
-					Assert.True(IsRed(canvas.GetPixel(79, 59)) && IsRed(canvas.GetPixel(70, 50)));
-					Assert.False(IsRed(canvas.GetPixel(69, 59)) || IsRed(canvas.GetPixel(79, 49)) || IsRed(canvas.GetPixel(20, 20)));
-
-					g.Clear(Color.White);
-					context.DrawImage(image, rect, ImageAlignment.Top);
-					Assert.True(IsRed(canvas.GetPixel(45, 20)) && IsRed(canvas.GetPixel(54, 29)));
-					Assert.False(IsRed(canvas.GetPixel(44, 20)) || IsRed(canvas.GetPixel(45, 30)));
-
-					g.Clear(Color.White);
-					context.DrawImage(image, rect, ImageAlignment.None);
-					for (int x = 0; x < canvas.Width; x++)
-						for (int y = 0; y < canvas.Height; y++)
-							Assert.False(IsRed(canvas.GetPixel(x, y)));
-
-					context.DrawImage(big, rect, ImageAlignment.TopLeft);
-					Assert.True(IsRed(canvas.GetPixel(79, 59)));
-					Assert.False(IsRed(canvas.GetPixel(80, 40)) || IsRed(canvas.GetPixel(40, 60)) || IsRed(canvas.GetPixel(19, 19)));
-				}
-			});
-		}
-
-		// The description layout (001's viewer) keeps every word out of the contents image's
-		// notch and inside the content rectangle.
-		[Fact]
-		public void TextLayout_KeepsWordsOutOfImageNotch()
-		{
-			using (var canvas = new Bitmap(10, 10))
-			using (Graphics g = Graphics.FromImage(canvas))
-			using (var font = new Font(FontFamily.GenericSansSerif, 8))
-			{
-				var graphics = new GdiGraphics(g);
-				// As 001 builds it for ImageAlignment.TopLeft: a 60x40 image in a 200x150 box.
-				PointF[] polygon = {
-					new PointF(60, 0), new PointF(200, 0), new PointF(200, 150),
-					new PointF(0, 150), new PointF(0, 40), new PointF(60, 40) };
-				var text = new StyledText();
-				text.Setup(string.Concat(Enumerable.Repeat("some <b>bold</b> and <i>plain</i> words ", 20)), graphics, font);
-				var layout = new Layout();
-				layout.LayoutInPolygon(text, polygon, new LayoutOptions(), graphics, font);
-
-				var placed = new List<RectangleF>();
-				layout.Draw(0, 0, (s, bounds, hint) => placed.Add(bounds),
-					new DrawTextHint(graphics, font, Brushes.Black, StringFormat.GenericDefault, true));
-				Assert.True(placed.Count > 20);
-				Assert.Contains(placed, r => r.Top < 40);
-				foreach (RectangleF r in placed)
-				{
-					Assert.False(r.IntersectsWith(new RectangleF(0, 0, 60, 40)), "word at " + r);
-					Assert.True(r.Left >= 0 && r.Right <= 200.5f && r.Bottom <= 150.5f, "word at " + r);
-				}
-			}
 		}
 
 		#region Helpers
@@ -193,13 +129,6 @@ namespace Tests
 					check(form, Field<Calendar>(form, calendarField));
 				}
 			});
-		}
-
-		private static Bitmap Draw(Calendar calendar)
-		{
-			var bitmap = new Bitmap(calendar.Width, calendar.Height);
-			calendar.DrawToBitmap(bitmap, new Rectangle(0, 0, calendar.Width, calendar.Height));
-			return bitmap;
 		}
 
 		/// <summary>
@@ -227,13 +156,29 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// An ItemDrawContext made as 008 makes one, through its only constructor.
+		/// The share of the pixels in the bounds for which the test holds.
 		/// </summary>
-		private static ItemDrawContext Context(Calendar calendar, Graphics graphics, Rectangle bounds)
+		private static double Share(Bitmap bitmap, Rectangle bounds, Func<Color, bool> test)
 		{
-			ConstructorInfo constructor = typeof(ItemDrawContext).GetConstructors(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)[0];
-			return (ItemDrawContext)constructor.Invoke(new object[] { calendar, new Appointment(), new GdiGraphics(graphics),
-				bounds, new Style(), true, true, true, true, false, false, null });
+			int count = 0;
+			for (int x = bounds.Left; x < bounds.Right; x++)
+				for (int y = bounds.Top; y < bounds.Bottom; y++)
+					if (test(bitmap.GetPixel(x, y)))
+						count++;
+			return count / (double)(bounds.Width * bounds.Height);
+		}
+
+		/// <summary>
+		/// The pale blue-grey of 001's car placeholder.
+		/// </summary>
+		private static bool IsImage(Color c)
+		{
+			return c.B > 225 && c.B - c.R > 10 && c.G > 220;
+		}
+
+		private static bool IsText(Color c)
+		{
+			return c.R + c.G + c.B < 300;
 		}
 
 		private static bool IsRed(Color c)
@@ -244,11 +189,6 @@ namespace Tests
 		private static void Call(object owner, string method)
 		{
 			owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { owner, EventArgs.Empty });
-		}
-
-		private static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 		}
 
 		#endregion

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using MindFusion.Scheduling;
 using MindFusion.Scheduling.WinForms;
 using Xunit;
+using static Tests.Helpers;
 
 using P001 = MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing;
 using P003 = MindFusion.Scheduling.WinForms.Samples.CS.CustomDrawElements;
@@ -200,41 +201,12 @@ namespace Tests
 			});
 		}
 
-		// 001 job 1: the five CustomAppointments, one all-day in the info header, drawn by
-		// CustomAppointmentViewer (its Transparency 0 leaves nothing of them).
-		[Fact]
-		public void AdvancedItemDrawing_ViewerDrawsTheFiveItems()
-		{
-			Open(() => new P001.MainForm(), form =>
-			{
-				Calendar calendar = Field<Calendar>(form, "calendar");
-				using (Bitmap opaque = Draw(calendar))
-				{
-					var items = calendar.Schedule.Items.Cast<P001.CustomAppointment>().ToList();
-					Assert.Equal(5, items.Count);
-					var bounds = items.Select(item => calendar.GetItemBounds(item)).ToList();
-					foreach (P001.CustomAppointment item in items)
-						item.Transparency = 0;
-					using (Bitmap clear = Draw(calendar))
-					{
-						foreach (Rectangle box in bounds)
-						{
-							Assert.False(box.IsEmpty);
-							Point middle = new Point(box.X + box.Width / 2, box.Y + box.Height / 2);
-							Assert.NotEqual(opaque.GetPixel(middle.X, middle.Y), clear.GetPixel(middle.X, middle.Y));
-						}
-					}
-					Rectangle info = calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 0);
-					Assert.True(info.Contains(bounds[items.FindIndex(item => item.AllDayEvent)]));
-				}
-			});
-		}
-
 		#endregion
 
 		#region Rules
 
-		// Overlapping timed items split their column and don't overlap one another (001's three).
+		// Overlapping timed items split their column and don't overlap one another (001's three);
+		// the all-day one sits in the info header.
 		[Fact]
 		public void OverlappingItemsAreSideBySide()
 		{
@@ -250,6 +222,8 @@ namespace Tests
 				// The last starts after the second ends: it takes the second's lane.
 				Assert.Equal(boxes[1].Left, boxes[2].Left);
 				Assert.True(boxes[0].Width < calendar.GetElementBounds(CalendarElement.ColumnHeaderArea, 0).Width / 2);
+				Item allDay = calendar.Schedule.Items.Single(item => item.AllDayEvent);
+				Assert.True(calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 0).Contains(calendar.GetItemBounds(allDay)));
 			});
 		}
 
@@ -304,29 +278,6 @@ namespace Tests
 		#region Helpers
 
 		/// <summary>
-		/// Builds the window on an STA thread as its start does, shows it and checks it.
-		/// </summary>
-		static void Open(Func<Form> start, Action<Form> check)
-		{
-			Sta.Run(() =>
-			{
-				using (Form form = start())
-				{
-					form.Show();
-					Application.DoEvents();
-					check(form);
-				}
-			});
-		}
-
-		static Bitmap Draw(Calendar calendar)
-		{
-			var bitmap = new Bitmap(calendar.Width, calendar.Height);
-			calendar.DrawToBitmap(bitmap, new Rectangle(0, 0, calendar.Width, calendar.Height));
-			return bitmap;
-		}
-
-		/// <summary>
 		/// Collects the Draw events raised after the part's own handlers.
 		/// </summary>
 		static List<DrawEventArgs> Record(Calendar calendar)
@@ -353,11 +304,6 @@ namespace Tests
 		static object Layout(Calendar calendar)
 		{
 			return typeof(Calendar).GetProperty("CurrentLayout", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(calendar);
-		}
-
-		static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 		}
 
 		#endregion

@@ -10,6 +10,7 @@ using MindFusion.Charting.Design.Example;
 using MindFusion.Scheduling;
 using MindFusion.Scheduling.WinForms;
 using Xunit;
+using static Tests.Helpers;
 
 using P001 = MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing;
 using P002 = MindFusion.Scheduling.WinForms.Samples.CS.AdvancedViewers;
@@ -164,25 +165,5 @@ namespace Tests
 			});
 		}
 
-		/// <summary>
-		/// Builds the window on an STA thread, shows it, lets it paint, checks it and disposes it.
-		/// </summary>
-		static void Open(Func<Form> start, Action<Form> check)
-		{
-			Sta.Run(() =>
-			{
-				using (Form form = start())
-				{
-					form.Show();
-					Application.DoEvents();
-					check(form);
-				}
-			});
-		}
-
-		static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-		}
 	}
 }
