@@ -151,19 +151,31 @@ namespace Tests
 				Calendar calendar = Field<Calendar>(form, "calendar1");
 				DateTime day = calendar.TimetableSettings.Dates[2];
 
-				// A double click in the third column's info header adds an all-day item for its date.
+				// A double click in the third column's info header adds an all-day item for its date;
+				// the header grows to show it, and its tooltip (job 4) is header and description.
 				DoubleClick(calendar, Center(calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 2)));
 				Item allDay = Assert.Single(calendar.Schedule.Items);
 				Assert.True(allDay.AllDayEvent);
 				Assert.Equal(day, allDay.StartTime);
 				Assert.Equal(day.AddDays(1), allDay.EndTime);
+				allDay.HeaderText = "Trip";
+				allDay.DescriptionText = "by train";
+				string shown = null;
+				calendar.ItemTooltipDisplaying += (sender, e) => shown = e.Tooltip;
+				Raise(calendar, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, Center(calendar.GetItemBounds(allDay)).X,
+					Center(calendar.GetItemBounds(allDay)).Y, 0));
+				Assert.Equal("Trip\nby train", shown);
+
+				// A second one there no longer fits: the cue shows.
+				DoubleClick(calendar, Center(calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 2)));
+				Assert.Equal(2, calendar.Schedule.Items.Count);
 
 				// Two items drawn on that column's cells (EnableDragCreate), below the overlay's rows;
 				// the second stays selected.
 				List<Cell> column = Cells(calendar).Where(c => c.Start.Date == day).OrderBy(c => c.Start).ToList();
 				Item other = Create(calendar, column[8], column[9]);
 				Item selected = Create(calendar, column[12], column[13]);
-				Assert.Equal(3, calendar.Schedule.Items.Count);
+				Assert.Equal(4, calendar.Schedule.Items.Count);
 
 				// The cue opens the overlay; Click, raised after HiddenItemClick, leaves it open.
 				Rectangle cue = LayoutList(calendar, "Cues").Where(c => Get<DateTime>(c, "Date") == day)

@@ -252,7 +252,8 @@ namespace Tests
 			});
 		}
 
-		// 008's info header (7 px) holds no row of all-day items: the whole of it is the cue.
+		// 008's info header (7 px) grows to one row of all-day items when there are any; a second
+		// item on the day shows the cue at that column's right end, unless ShowMoreItemsCue is Never.
 		[Fact]
 		public void AllDayItemsThatDontFitShowACue()
 		{
@@ -260,12 +261,22 @@ namespace Tests
 			{
 				Calendar calendar = Field<Calendar>(form, "calendar1");
 				DateTime date = calendar.TimetableSettings.Dates[1];
-				calendar.Schedule.Items.Add(new Appointment { StartTime = date, EndTime = date.AddDays(1), AllDayEvent = true });
 				Draw(calendar).Dispose();
-				IList cues = (IList)Field<object>(Layout(calendar), "Cues");
-				object cue = Assert.Single(cues.Cast<object>());
+				Rectangle bare = calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 1);
+				Item first = new Appointment { StartTime = date, EndTime = date.AddDays(1), AllDayEvent = true };
+				calendar.Schedule.Items.Add(first);
+				Draw(calendar).Dispose();
+				Rectangle grown = calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 1);
+				Assert.True(grown.Height > bare.Height && grown.Contains(calendar.GetItemBounds(first)));
+				Assert.Empty((IList)Field<object>(Layout(calendar), "Cues"));
+
+				Item second = new Appointment { StartTime = date, EndTime = date.AddDays(1), AllDayEvent = true };
+				calendar.Schedule.Items.Add(second);
+				Draw(calendar).Dispose();
+				object cue = Assert.Single(((IList)Field<object>(Layout(calendar), "Cues")).Cast<object>());
 				Assert.Equal(date, Field<DateTime>(cue, "Date"));
-				Assert.Equal(calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 1), Field<Rectangle>(cue, "Bounds"));
+				Assert.True(grown.Contains(Field<Rectangle>(cue, "Bounds")));
+				Assert.True(calendar.GetItemBounds(second).IsEmpty);
 
 				calendar.ItemSettings.ShowMoreItemsCue = State.Never;
 				Draw(calendar).Dispose();

@@ -23,9 +23,17 @@ namespace MindFusion.Scheduling.WinForms
 			int top = area.Top;
 			int headerSize = Math.Max(0, settings.MainHeaderSize);
 			int infoSize = StateOn(settings.ShowInfoHeader) ? Math.Max(0, settings.InfoHeaderSize) : 0;
-			// An info header too short for a row of all-day items but at least half as high grows to
-			// hold one; a shorter one holds none and shows the cue.
-			if (infoSize - 2 < _itemSettings.Size && infoSize - 2 >= _itemSettings.Size / 2)
+			DateTime from = columns[0].Date, to = columns[0].Date;
+			foreach (TimetableColumn column in columns)
+			{
+				if (column.Date < from) from = column.Date;
+				if (column.Date > to) to = column.Date;
+			}
+			List<Item> items = ItemsIn(from, to.AddDays(1));
+			// An info header too short for a row of all-day items grows to hold one when there are
+			// any; the rows past it show the cue.
+			if (infoSize > 0 && infoSize - 2 < _itemSettings.Size &&
+				items.Exists(item => IsAllDayItem(item) && columns.Exists(column => InColumn(item, column) && CoversDay(item, column.Date))))
 				infoSize = _itemSettings.Size + 2;
 			bool grouped = columns[0].Resource != null;
 
@@ -69,14 +77,6 @@ namespace MindFusion.Scheduling.WinForms
 			// The corner over the timeline
 			FillRectangle(graphics, timelineStyle.HeaderBrush, _themeColors.Header1,
 				new Rectangle(area.Left, area.Top, TimetableTimelineWidth, top + infoSize - area.Top));
-
-			DateTime from = columns[0].Date, to = columns[0].Date;
-			foreach (TimetableColumn column in columns)
-			{
-				if (column.Date < from) from = column.Date;
-				if (column.Date > to) to = column.Date;
-			}
-			List<Item> items = ItemsIn(from, to.AddDays(1));
 
 			// Info header with the all-day items
 			if (infoSize > 0)

@@ -146,7 +146,7 @@ namespace MindFusion.Scheduling.WinForms
 			BottomTimelineSettings = new TimelineSettings(TimeUnit.Day, "dd", 20);
 			Style = new Style();
 			LaneSize = 40;
-			TimelineScale = 30;
+			TimelineScale = 40;
 		}
 
 		public TimelineSettings MiddleTimelineSettings { get; private set; }
