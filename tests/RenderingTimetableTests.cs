@@ -126,6 +126,8 @@ namespace Tests
 		// 003 job 1: ticking an element switches to its view, and its Draw handler paints the
 		// goldenrod overlay on that element.
 		[Theory]
+		[InlineData("BackColor", CalendarView.SingleMonth)]
+		[InlineData("Footer", CalendarView.SingleMonth)]
 		[InlineData("TimetableColumnHeader", CalendarView.Timetable)]
 		[InlineData("TimetableInfoHeader", CalendarView.Timetable)]
 		[InlineData("TimetableTimelineCell", CalendarView.Timetable)]

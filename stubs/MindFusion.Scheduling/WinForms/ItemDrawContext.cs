@@ -229,8 +229,8 @@ namespace MindFusion.Scheduling.WinForms
 				return;
 			GraphicsState state = BeginGlyph();
 			Rectangle face = new Rectangle(square.X + 1, square.Y + 1, square.Width - 2, square.Height - 2);
-			Color color = TextColor(Style.HeaderTextColor);
-			using (var pen = new Pen(color, 1))
+			// Dark hands on the white face, whatever the header's colours.
+			using (var pen = new Pen(Color.Black, 1))
 			{
 				Graphics.FillEllipse(Brushes.White, face);
 				Graphics.DrawEllipse(pen, face);
