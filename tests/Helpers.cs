@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -20,6 +21,7 @@ namespace Tests
 	{
 		public static void Run(Action body)
 		{
+			WaitForDisplay();
 			Exception error = null;
 			Thread thread = new Thread(() =>
 			{
@@ -38,6 +40,28 @@ namespace Tests
 			if (error != null)
 				ExceptionDispatchInfo.Capture(error).Throw();
 		}
+
+		/// <summary>
+		/// Mono's Windows Forms gives up for the whole run when its first connection to the X
+		/// display fails: a display that doesn't accept at once (a fresh Xvfb) is waited for, up to
+		/// ten seconds. The connection is kept, so the server doesn't reset when it closes.
+		/// </summary>
+		static void WaitForDisplay()
+		{
+			if (_display != IntPtr.Zero || Environment.OSVersion.Platform != PlatformID.Unix)
+				return;
+			for (int i = 0; i < 50 && _display == IntPtr.Zero; i++)
+			{
+				_display = XOpenDisplay(IntPtr.Zero);
+				if (_display == IntPtr.Zero)
+					Thread.Sleep(200);
+			}
+		}
+
+		[DllImport("libX11.so.6")]
+		static extern IntPtr XOpenDisplay(IntPtr name);
+
+		static IntPtr _display;
 	}
 
 	static class Helpers
