@@ -53,8 +53,8 @@ namespace MindFusion.Scheduling.WinForms
 						new Rectangle(cell.X, cell.Y, cell.Width, headerSize) :
 						new Rectangle(cell.X, cell.Y, headerSize, cell.Height);
 					FillRectangle(graphics, null, _themeColors.Cell, cell);
-					if (CellSelected(starts[k], starts[k + 1]))
-						PaintSelection(graphics, cell);
+					if (SelectionCovers(starts[k], starts[k + 1], null))
+						FillSelection(graphics, cell);
 					FillRectangle(graphics, header.HeaderBrush, _themeColors.Header1, head);
 					DrawText(graphics, starts[k].ToString(format, DateTimeFormat), Font, header.HeaderTextColor,
 						head, StringAlignment.Center);

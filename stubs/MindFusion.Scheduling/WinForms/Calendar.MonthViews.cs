@@ -142,8 +142,8 @@ namespace MindFusion.Scheduling.WinForms
 					Item marked;
 					if (marks.TryGetValue(day, out marked))
 						FillRectangle(graphics, ItemStyle(marked, false).HeaderBrush, _themeColors.ItemHeader1, cell);
-					if (CellSelected(day, day.AddDays(1)))
-						PaintSelection(graphics, cell);
+					if (SelectionCovers(day, day.AddDays(1), null))
+						FillSelection(graphics, cell);
 					DrawText(graphics, day.Day.ToString(DateTimeFormat), Font, header.HeaderTextColor, cell, StringAlignment.Center);
 					_layout.Cells.Add(new LayoutCell { Bounds = cell, Start = day, End = day.AddDays(1) });
 				}
@@ -193,8 +193,8 @@ namespace MindFusion.Scheduling.WinForms
 					DateTime day = first.AddDays(i);
 					Rectangle cell = new Rectangle(x[i], row.Y, x[i + 1] - x[i], row.Height);
 					FillRectangle(graphics, null, inRange(day) ? _themeColors.Cell : _themeColors.CellAlt, cell);
-					if (CellSelected(day, day.AddDays(1)))
-						PaintSelection(graphics, cell);
+					if (SelectionCovers(day, day.AddDays(1), null))
+						FillSelection(graphics, cell);
 
 					string number = day.Day == 1 || i == 0 && !drawBackColor ?
 						day.ToString("d MMM", DateTimeFormat) : day.Day.ToString(DateTimeFormat);
@@ -320,25 +320,6 @@ namespace MindFusion.Scheduling.WinForms
 		{
 			int back = ((int)date.DayOfWeek - (int)DateTimeFormat.FirstDayOfWeek + 7) % 7;
 			return date.Date.AddDays(-back);
-		}
-
-		/// <summary>
-		/// Whether a cell from start to end overlaps the selected time (from _selectionStart to
-		/// _selectionEnd, either way round).
-		/// </summary>
-		private bool CellSelected(DateTime start, DateTime end)
-		{
-			if (_selectionStart == null)
-				return false;
-			DateTime from = _selectionStart.Value < _selectionEnd ? _selectionStart.Value : _selectionEnd;
-			DateTime to = _selectionStart.Value < _selectionEnd ? _selectionEnd : _selectionStart.Value;
-			return from == to ? start <= from && from < end : start < to && end > from;
-		}
-
-		private void PaintSelection(Graphics graphics, Rectangle bounds)
-		{
-			Style style = _selection.SelectedElementsStyle;
-			FillRectangle(graphics, style != null ? style.Brush : null, Color.FromArgb(90, _themeColors.ItemHeader2), bounds);
 		}
 
 		#endregion

@@ -165,6 +165,31 @@ namespace MindFusion.Scheduling.WinForms
 			}
 		}
 
+		/// <summary>
+		/// Whether the cell lies in the selected cells (of the selected resource where the view has
+		/// resources).
+		/// </summary>
+		private bool SelectionCovers(DateTime start, DateTime end, Resource resource)
+		{
+			if (_selectionStart == null || resource != _selectionResource)
+				return false;
+			DateTime from = _selectionStart.Value, to = _selectionEnd;
+			if (to < from)
+			{
+				DateTime swap = from;
+				from = to;
+				to = swap;
+			}
+			// A selection of one point selects the cell holding it.
+			return start < to && end > from || start <= from && from < end;
+		}
+
+		private void FillSelection(Graphics graphics, Rectangle bounds)
+		{
+			Style style = _selection.SelectedElementsStyle;
+			FillRectangle(graphics, style != null ? style.Brush : null, Color.FromArgb(60, _themeColors.ItemBorder), bounds);
+		}
+
 		private IItemViewer ViewerFor(Type itemType)
 		{
 			IItemViewer viewer;
