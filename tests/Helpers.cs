@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -95,6 +98,23 @@ namespace Tests
 					return (T)field.GetValue(owner);
 			}
 			throw new MissingFieldException(owner.GetType().Name, name);
+		}
+
+		/// <summary>
+		/// Calls a method of the object, public or not, as its event would.
+		/// </summary>
+		public static void Call(object owner, string method, params object[] args)
+		{
+			owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+		}
+
+		/// <summary>
+		/// A list of the layout the calendar last drew (Cells, Items, Areas, Cues).
+		/// </summary>
+		public static List<object> LayoutList(Control calendar, string name)
+		{
+			object layout = calendar.GetType().GetProperty("CurrentLayout", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(calendar);
+			return ((IEnumerable)layout.GetType().GetField(name).GetValue(layout)).Cast<object>().ToList();
 		}
 
 		/// <summary>

@@ -178,8 +178,8 @@ namespace Tests
 				Assert.Equal(4, calendar.Schedule.Items.Count);
 
 				// The cue opens the overlay; Click, raised after HiddenItemClick, leaves it open.
-				Rectangle cue = LayoutList(calendar, "Cues").Where(c => Get<DateTime>(c, "Date") == day)
-					.Select(c => Get<Rectangle>(c, "Bounds")).Single();
+				Rectangle cue = LayoutList(calendar, "Cues").Where(c => Field<DateTime>(c, "Date") == day)
+					.Select(c => Field<Rectangle>(c, "Bounds")).Single();
 				Click(calendar, Center(cue));
 				Assert.Equal(2, Field<int>(form, "infoColumn"));
 
@@ -226,24 +226,10 @@ namespace Tests
 			public DateTime End;
 		}
 
-		static T Get<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name).GetValue(owner);
-		}
-
-		/// <summary>
-		/// A list of the layout the calendar last drew (Cells, Items, Areas, Cues).
-		/// </summary>
-		static IEnumerable<object> LayoutList(Calendar calendar, string name)
-		{
-			object layout = typeof(Calendar).GetProperty("CurrentLayout", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(calendar);
-			return ((IEnumerable)layout.GetType().GetField(name).GetValue(layout)).Cast<object>().ToList();
-		}
-
 		static List<Cell> Cells(Calendar calendar)
 		{
-			return LayoutList(calendar, "Cells").Select(c => new Cell { Bounds = Get<Rectangle>(c, "Bounds"),
-				Start = Get<DateTime>(c, "Start"), End = Get<DateTime>(c, "End") }).ToList();
+			return LayoutList(calendar, "Cells").Select(c => new Cell { Bounds = Field<Rectangle>(c, "Bounds"),
+				Start = Field<DateTime>(c, "Start"), End = Field<DateTime>(c, "End") }).ToList();
 		}
 
 		static IEnumerable<Cell> EmptyCells(Calendar calendar)
@@ -255,11 +241,6 @@ namespace Tests
 		{
 			Assert.False(bounds.IsEmpty);
 			return new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
-		}
-
-		static void Call(object owner, string method, params object[] args)
-		{
-			owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
 		}
 
 		/// <summary>

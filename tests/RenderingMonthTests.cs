@@ -67,7 +67,7 @@ namespace Tests
 		{
 			Open(() => new P001.MainForm(), "calendar", (form, calendar) =>
 			{
-				Call(form, "menuItemSingleMonth_Click");
+				Call(form, "menuItemSingleMonth_Click", form, EventArgs.Empty);
 				Assert.Equal(CalendarView.SingleMonth, calendar.CurrentView);
 				long opaque = Ink(calendar);
 
@@ -75,7 +75,7 @@ namespace Tests
 				Assert.IsType<P001.CustomAppointmentViewer>(viewers[typeof(P001.CustomAppointment)]);
 
 				Field<TrackBar>(form, "trackTransparency").Value = 3;
-				Call(form, "trackTransparency_Scroll");
+				Call(form, "trackTransparency_Scroll", form, EventArgs.Empty);
 				long faded = Ink(calendar);
 				Assert.True(faded * 2 < opaque, "faded " + faded + ", opaque " + opaque);
 			});
@@ -91,10 +91,9 @@ namespace Tests
 			{
 				var item = calendar.Schedule.Items.Cast<P001.CustomAppointment>().First(a => a.HeaderText == "Custom Appointment");
 				Rectangle bounds = calendar.GetItemBounds(item);
-				form.GetType().GetMethod("calendar_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form,
-					new object[] { calendar, new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 20, bounds.Y + 40, 0) });
+				Call(form, "calendar_MouseDown", calendar, new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 20, bounds.Y + 40, 0));
 				Field<ContextMenuStrip>(form, "contextMenu").Close();
-				Call(form, "menuItemBottomRight_Click");
+				Call(form, "menuItemBottomRight_Click", form, EventArgs.Empty);
 				Assert.Equal(ImageAlignment.BottomRight, item.ContentsImageAlignment);
 
 				Size size = item.ContentsImage.Size;
@@ -120,15 +119,7 @@ namespace Tests
 		/// </summary>
 		private static void Open(Func<Form> start, string calendarField, Action<Form, Calendar> check)
 		{
-			Sta.Run(() =>
-			{
-				using (Form form = start())
-				{
-					form.Show();
-					Application.DoEvents();
-					check(form, Field<Calendar>(form, calendarField));
-				}
-			});
+			Helpers.Open(start, form => check(form, Field<Calendar>(form, calendarField)));
 		}
 
 		/// <summary>
@@ -184,11 +175,6 @@ namespace Tests
 		private static bool IsRed(Color c)
 		{
 			return c.R > 200 && c.G < 60 && c.B < 60;
-		}
-
-		private static void Call(object owner, string method)
-		{
-			owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { owner, EventArgs.Empty });
 		}
 
 		#endregion

@@ -270,19 +270,19 @@ namespace Tests
 				Draw(calendar).Dispose();
 				Rectangle grown = calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 1);
 				Assert.True(grown.Height > bare.Height && grown.Contains(calendar.GetItemBounds(first)));
-				Assert.Empty((IList)Field<object>(Layout(calendar), "Cues"));
+				Assert.Empty(LayoutList(calendar, "Cues"));
 
 				Item second = new Appointment { StartTime = date, EndTime = date.AddDays(1), AllDayEvent = true };
 				calendar.Schedule.Items.Add(second);
 				Draw(calendar).Dispose();
-				object cue = Assert.Single(((IList)Field<object>(Layout(calendar), "Cues")).Cast<object>());
+				object cue = Assert.Single((LayoutList(calendar, "Cues")).Cast<object>());
 				Assert.Equal(date, Field<DateTime>(cue, "Date"));
 				Assert.True(grown.Contains(Field<Rectangle>(cue, "Bounds")));
 				Assert.True(calendar.GetItemBounds(second).IsEmpty);
 
 				calendar.ItemSettings.ShowMoreItemsCue = State.Never;
 				Draw(calendar).Dispose();
-				Assert.Empty((IList)Field<object>(Layout(calendar), "Cues"));
+				Assert.Empty(LayoutList(calendar, "Cues"));
 			});
 		}
 
@@ -312,11 +312,6 @@ namespace Tests
 					count++;
 			}
 			return count / (double)total;
-		}
-
-		static object Layout(Calendar calendar)
-		{
-			return typeof(Calendar).GetProperty("CurrentLayout", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(calendar);
 		}
 
 		#endregion

@@ -8,11 +8,33 @@ using System.Xml;
 
 namespace MindFusion.Scheduling
 {
-	public class BinarySerializationContext
+	/// <summary>
+	/// An item refers to the schedule's resources by their index.
+	/// </summary>
+	public abstract class SerializationContext
 	{
-		internal BinarySerializationContext(ResourceCollection resources)
+		internal SerializationContext(ResourceCollection resources)
 		{
 			_resources = resources;
+		}
+
+		internal int IndexOf(Resource resource)
+		{
+			return _resources.IndexOf(resource);
+		}
+
+		internal Resource ResourceAt(int index)
+		{
+			return index >= 0 && index < _resources.Count ? _resources[index] : null;
+		}
+
+		private ResourceCollection _resources;
+	}
+
+	public class BinarySerializationContext : SerializationContext
+	{
+		internal BinarySerializationContext(ResourceCollection resources) : base(resources)
+		{
 		}
 
 		public void WriteInt(int value, BinaryWriter writer)
@@ -56,16 +78,6 @@ namespace MindFusion.Scheduling
 			return length < 0 ? null : ImageFrom(reader.ReadBytes(length));
 		}
 
-		internal int IndexOf(Resource resource)
-		{
-			return _resources.IndexOf(resource);
-		}
-
-		internal Resource ResourceAt(int index)
-		{
-			return index >= 0 && index < _resources.Count ? _resources[index] : null;
-		}
-
 		internal static byte[] ImageBytes(Image image)
 		{
 			using (var stream = new MemoryStream())
@@ -83,19 +95,16 @@ namespace MindFusion.Scheduling
 			using (var image = Image.FromStream(stream))
 				return new Bitmap(image);
 		}
-
-		private ResourceCollection _resources;
 	}
 
 	/// <summary>
 	/// Each value is a child element, named as given, holding the value as text.
 	/// </summary>
-	public class XmlSerializationContext
+	public class XmlSerializationContext : SerializationContext
 	{
-		internal XmlSerializationContext(XmlDocument document, ResourceCollection resources)
+		internal XmlSerializationContext(XmlDocument document, ResourceCollection resources) : base(resources)
 		{
 			_document = document;
-			_resources = resources;
 		}
 
 		public XmlElement AddChildElement(string name, XmlElement parent)
@@ -151,17 +160,6 @@ namespace MindFusion.Scheduling
 			return child == null ? null : child.InnerText;
 		}
 
-		internal int IndexOf(Resource resource)
-		{
-			return _resources.IndexOf(resource);
-		}
-
-		internal Resource ResourceAt(int index)
-		{
-			return index >= 0 && index < _resources.Count ? _resources[index] : null;
-		}
-
 		private XmlDocument _document;
-		private ResourceCollection _resources;
 	}
 }

@@ -63,7 +63,7 @@ namespace MindFusion.Scheduling.WinForms
 				FillRectangle(graphics, headerStyle.HeaderBrush, _themeColors.Header1, bounds);
 				DrawLines(graphics, headerStyle.LineColor, bounds, false, true, true);
 				DrawText(graphics, text, headerStyle.HeaderFont, headerStyle.HeaderTextColor, bounds, StringAlignment.Center);
-				_layout.Areas.Add(new LayoutArea { Element = CalendarElement.ColumnHeaderArea, Column = i, Bounds = bounds, Date = column.Date });
+				_layout.Areas.Add(new LayoutArea { Element = CalendarElement.ColumnHeaderArea, Column = i, Bounds = bounds });
 				RaiseDraw(graphics, CustomDrawElements.TimetableColumnHeader, bounds, args =>
 				{
 					args.Date = column.Date;
@@ -87,7 +87,7 @@ namespace MindFusion.Scheduling.WinForms
 					var bounds = new Rectangle(column.Left, top, column.Width, infoSize);
 					FillRectangle(graphics, settings.InfoHeaderBrush, _themeColors.Header1, bounds);
 					DrawLines(graphics, headerStyle.LineColor, bounds, false, true, true);
-					_layout.Areas.Add(new LayoutArea { Element = CalendarElement.ColumnInfoHeaderArea, Column = i, Bounds = bounds, Date = column.Date });
+					_layout.Areas.Add(new LayoutArea { Element = CalendarElement.ColumnInfoHeaderArea, Column = i, Bounds = bounds });
 					RaiseDraw(graphics, CustomDrawElements.TimetableInfoHeader, bounds, args =>
 					{
 						args.Date = column.Date;

@@ -57,7 +57,6 @@ namespace MindFusion.Scheduling.WinForms
 		public CalendarElement Element;
 		public int Column;
 		public Rectangle Bounds;
-		public DateTime Date;
 	}
 
 	internal class LayoutCue
