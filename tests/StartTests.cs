@@ -110,7 +110,7 @@ namespace Tests
 		{
 			Open(() => new ExampleForm(), form =>
 			{
-				ShapeHolder holder = (ShapeHolder)Field<PropertyGrid>(form, "grid").SelectedObject;
+				ShapeHolder holder = (ShapeHolder)Field<PropertyGrid>(form, "_grid").SelectedObject;
 				Assert.Equal(2, holder.Shapes.Count);
 				Assert.Equal(Shape.Diamond, holder.Shapes[1]);
 				object editor = TypeDescriptor.GetProperties(holder)["Shapes"].GetEditor(typeof(UITypeEditor));

@@ -11,13 +11,13 @@ namespace MindFusion.Charting.Design.Example
 	/// </summary>
 	public class ShapeHolder
 	{
-		ShapeCollection shapes = new ShapeCollection(new Shape[] { Shape.Ellipse, Shape.Diamond });
+		ShapeCollection _shapes = new ShapeCollection(new Shape[] { Shape.Ellipse, Shape.Diamond });
 
 		[Editor(typeof(ShapeCollectionEditor), typeof(UITypeEditor))]
 		public ShapeCollection Shapes
 		{
-			get { return shapes; }
-			set { shapes = value; }
+			get { return _shapes; }
+			set { _shapes = value; }
 		}
 	}
 
@@ -27,14 +27,14 @@ namespace MindFusion.Charting.Design.Example
 	/// </summary>
 	public class ExampleForm : Form
 	{
-		PropertyGrid grid;
+		PropertyGrid _grid;
 
 		public ExampleForm()
 		{
-			grid = new PropertyGrid();
-			grid.Dock = DockStyle.Fill;
-			grid.SelectedObject = new ShapeHolder();
-			Controls.Add(grid);
+			_grid = new PropertyGrid();
+			_grid.Dock = DockStyle.Fill;
+			_grid.SelectedObject = new ShapeHolder();
+			Controls.Add(_grid);
 			ClientSize = new Size(320, 240);
 			Text = "ShapeCollectionEditor";
 		}
