@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using MindFusion.Drawing;
 
 namespace MindFusion.Text
@@ -70,18 +71,29 @@ namespace MindFusion.Text
 					bool first = true;
 					while (next < words.Count)
 					{
-						Word word = words[next];
-						float width = graphics.MeasureString(word.Text, word.Font).Width;
-						float space = first ? 0 : SpaceWidth(graphics, word.Font);
+						// Words with no whitespace between them go together, each but the last
+						// without the padding on its two sides.
+						int end = next + 1;
+						while (end < words.Count && words[end].Joined)
+							end++;
+						var advances = new float[end - next];
+						for (int i = next; i < end; i++)
+							advances[i - next] = graphics.MeasureString(words[i].Text, words[i].Font).Width - (i + 1 < end ?
+								2 * graphics.MeasureString("x", words[i].Font).Width - graphics.MeasureString("xx", words[i].Font).Width : 0);
+						float width = advances.Sum();
+						float space = first ? 0 : SpaceWidth(graphics, words[next].Font);
 						// A word wider than a wide line is placed anyway, or it would never be.
 						bool force = first && span.Value - span.Key > polygonWidth * 0.6f;
 						if (x + space + width > span.Value && !force)
 							break;
 						x += space;
-						_placed.Add(new Placed(word, new RectangleF(x, y, width, lineHeight)));
-						x += width;
+						for (int i = next; i < end; i++)
+						{
+							_placed.Add(new Placed(words[i], new RectangleF(x, y, advances[i - next], lineHeight)));
+							x += advances[i - next];
+						}
 						first = false;
-						next++;
+						next = end;
 					}
 				}
 			}
@@ -130,6 +142,7 @@ namespace MindFusion.Text
 		{
 			var words = new List<Word>();
 			var fonts = new Dictionary<FontStyle, Font>();
+			bool ends = false;
 			foreach (TextRun run in text.Runs)
 			{
 				Font runFont;
@@ -138,8 +151,14 @@ namespace MindFusion.Text
 					runFont = run.Style == font.Style ? font : new Font(font, run.Style);
 					fonts[run.Style] = runFont;
 				}
+				// A run that begins right after the last one's last word goes on with that word.
+				bool joined = ends && !char.IsWhiteSpace(run.Text[0]);
 				foreach (string part in run.Text.Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
-					words.Add(new Word(part, runFont, run.Color));
+				{
+					words.Add(new Word(part, runFont, run.Color, joined));
+					joined = false;
+				}
+				ends = !char.IsWhiteSpace(run.Text[run.Text.Length - 1]);
 			}
 			return words;
 		}
@@ -185,16 +204,19 @@ namespace MindFusion.Text
 
 		private class Word
 		{
-			public Word(string text, Font font, Color color)
+			public Word(string text, Font font, Color color, bool joined)
 			{
 				Text = text;
 				Font = font;
 				Color = color;
+				Joined = joined;
 			}
 
 			public string Text;
 			public Font Font;
 			public Color Color;
+			// No whitespace stands between this word and the one before it.
+			public bool Joined;
 		}
 
 		private class Placed

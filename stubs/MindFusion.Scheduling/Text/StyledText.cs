@@ -21,7 +21,6 @@ namespace MindFusion.Text
 		public void Setup(string text, IGraphics graphics, Font font)
 		{
 			_runs.Clear();
-			_font = font;
 			int bold = 0, italic = 0, underline = 0;
 			var colors = new Stack<Color>();
 			int pos = 0;
@@ -58,11 +57,6 @@ namespace MindFusion.Text
 			get { return _runs; }
 		}
 
-		internal Font Font
-		{
-			get { return _font; }
-		}
-
 		private void AddRun(string text, int bold, int italic, int underline, Stack<Color> colors)
 		{
 			if (text.Length == 0)
@@ -87,7 +81,6 @@ namespace MindFusion.Text
 			@"<(/?)(b|i|u|color)(?:\s*=\s*([^>]*))?>", RegexOptions.IgnoreCase);
 
 		private List<TextRun> _runs;
-		private Font _font;
 	}
 
 	/// <summary>

@@ -14,15 +14,16 @@ namespace MindFusion.Scheduling.WinForms
 		/// </summary>
 		private void PaintList(Graphics graphics, Rectangle area)
 		{
-			DateTime first = ListStart(_date);
+			TimeUnit units = _listViewSettings.CellUnits;
+			DateTime first = TimelineStart(_date, units);
 			int count = 1;
-			while (count < 100000 && ListCellStart(first, count) < _endDate)
+			while (count < 100000 && TimelineAdd(first, units, count) < _endDate)
 				count++;
 
 			bool horizontal = _listViewSettings.Orientation == Orientation.Horizontal;
 			string format = _listViewSettings.TitleFormat ?? "";
 			// A title without a time of day would repeat for cells shorter than a day.
-			if (_listViewSettings.CellUnits < TimeUnit.Day && format.IndexOfAny(new[] { 'H', 'h' }) < 0)
+			if (units < TimeUnit.Day && format.IndexOfAny(new[] { 'H', 'h' }) < 0)
 				format += " HH:mm";
 			Size title = Size.Ceiling(graphics.MeasureString(first.ToString(format, DateTimeFormat), Font));
 			int headerSize = horizontal ? title.Height + 6 : Math.Max(64, title.Width + 8);
@@ -37,7 +38,7 @@ namespace MindFusion.Scheduling.WinForms
 			var edges = new int[visible + 1];
 			for (int k = 0; k <= visible; k++)
 			{
-				starts[k] = ListCellStart(first, scroll + k);
+				starts[k] = TimelineAdd(first, units, scroll + k);
 				edges[k] = (horizontal ? area.X : area.Y) + k * cellSize;
 			}
 
@@ -103,33 +104,6 @@ namespace MindFusion.Scheduling.WinForms
 				Rectangle shown = Rectangle.Intersect(bounds, area);
 				PaintItem(graphics, new LayoutItem { Item = bar.Item, Bounds = shown, StartsHere = bar.StartsHere,
 					EndsHere = bar.EndsHere && shown == bounds, IsHorizontal = horizontal });
-			}
-		}
-
-		/// <summary>
-		/// The start of the list cell that holds the date.
-		/// </summary>
-		private DateTime ListStart(DateTime date)
-		{
-			switch (_listViewSettings.CellUnits)
-			{
-				case TimeUnit.ThirtyMinutes: return date.Date.AddMinutes(date.Hour * 60 + date.Minute / 30 * 30);
-				case TimeUnit.Hour: return date.Date.AddHours(date.Hour);
-				case TimeUnit.Week: return WeekStart(date);
-				case TimeUnit.Month: return new DateTime(date.Year, date.Month, 1);
-				default: return date.Date;
-			}
-		}
-
-		private DateTime ListCellStart(DateTime first, int index)
-		{
-			switch (_listViewSettings.CellUnits)
-			{
-				case TimeUnit.ThirtyMinutes: return first.AddMinutes(30 * index);
-				case TimeUnit.Hour: return first.AddHours(index);
-				case TimeUnit.Week: return first.AddDays(7 * index);
-				case TimeUnit.Month: return first.AddMonths(index);
-				default: return first.AddDays(index);
 			}
 		}
 	}

@@ -103,7 +103,7 @@ namespace MindFusion.Scheduling.WinForms
 			bool selected = box.Item == _selectedItem;
 			var context = new ItemDrawContext(this, box.Item, new GdiGraphics(graphics), box.Bounds,
 				ItemStyle(box.Item, selected), box.StartsHere, box.EndsHere, box.IsHorizontal, true,
-				selected, !box.IsHorizontal, box.Resource);
+				selected, !box.IsHorizontal, null);
 			GraphicsState state = graphics.Save();
 			graphics.IntersectClip(box.Bounds);
 			IItemViewer viewer = ViewerFor(box.Item.GetType());
@@ -116,13 +116,13 @@ namespace MindFusion.Scheduling.WinForms
 
 		/// <summary>
 		/// The item's own style over ItemSettings.Style over the theme's; when selected, the
-		/// selected styles over that.
+		/// selected styles (the item's, ItemSettings', the theme's) over that.
 		/// </summary>
 		internal Style ItemStyle(Item item, bool selected)
 		{
 			Style style = item.Style.Over(_itemSettings.Style.Over(_themeItemStyle));
 			if (selected)
-				style = item.SelectedStyle.Over(_itemSettings.SelectedItemStyle.Over(style));
+				style = item.SelectedStyle.Over(_itemSettings.SelectedItemStyle.Over(_themeSelectedItemStyle.Over(style)));
 			return style;
 		}
 
@@ -238,6 +238,12 @@ namespace MindFusion.Scheduling.WinForms
 			_themeItemStyle.TextLeftMargin = _themeItemStyle.TextRightMargin = 2;
 			_themeItemStyle.TextTopMargin = _themeItemStyle.TextBottomMargin = 2;
 
+			// A selected item takes the light header colour and a border in the text colour.
+			_themeSelectedItemStyle = new Style();
+			_themeSelectedItemStyle.Brush = new MindFusion.Drawing.SolidBrush(_themeColors.ItemHeader1);
+			_themeSelectedItemStyle.BorderBottomColor = _themeSelectedItemStyle.BorderLeftColor =
+				_themeSelectedItemStyle.BorderRightColor = _themeSelectedItemStyle.BorderTopColor = _themeColors.ItemText;
+
 			_themeElementStyle = new Style();
 			_themeElementStyle.Font = font;
 			_themeElementStyle.HeaderFont = font;
@@ -322,6 +328,7 @@ namespace MindFusion.Scheduling.WinForms
 		private CalendarLayout _layout;
 		private ThemeColors _themeColors;
 		private Style _themeItemStyle;
+		private Style _themeSelectedItemStyle;
 		private Style _themeElementStyle;
 		private Dictionary<Type, IItemViewer> _viewers = new Dictionary<Type, IItemViewer>();
 	}

@@ -134,7 +134,7 @@ namespace MindFusion.Scheduling.WinForms
 					int right = xOf(endsHere ? item.EndTime : viewEnd);
 					var bounds = new Rectangle(x + 1, top, right - x - 2, itemSize);
 					PaintItem(graphics, new LayoutItem { Item = item, Bounds = bounds, StartsHere = startsHere,
-						EndsHere = endsHere, IsHorizontal = true, Resource = resource });
+						EndsHere = endsHere, IsHorizontal = true });
 				}
 			}
 
@@ -181,7 +181,7 @@ namespace MindFusion.Scheduling.WinForms
 			{
 				case TimeUnit.ThirtyMinutes: return time.Date.AddMinutes(time.TimeOfDay.Minutes >= 30 ? time.Hour * 60 + 30 : time.Hour * 60);
 				case TimeUnit.Hour: return time.Date.AddHours(time.Hour);
-				case TimeUnit.Week: return time.Date.AddDays(-(((int)time.DayOfWeek - (int)DateTimeFormat.FirstDayOfWeek + 7) % 7));
+				case TimeUnit.Week: return WeekStart(time);
 				case TimeUnit.Month: return new DateTime(time.Year, time.Month, 1);
 				default: return time.Date;
 			}

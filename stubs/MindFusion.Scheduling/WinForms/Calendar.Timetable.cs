@@ -205,7 +205,7 @@ namespace MindFusion.Scheduling.WinForms
 					int laneWidth = Math.Max(1, (column.Width - TimetableColumnMargin) / laneCounts[i]);
 					var bounds = new Rectangle(column.Left + 1 + lanes[i] * laneWidth, y, laneWidth - 1, bottom - y);
 					PaintItem(graphics, new LayoutItem { Item = item, Bounds = bounds, StartsHere = startsHere,
-						EndsHere = endsHere, IsHorizontal = false, Resource = column.Resource });
+						EndsHere = endsHere, IsHorizontal = false });
 				}
 			}
 			graphics.Restore(state);
@@ -272,7 +272,7 @@ namespace MindFusion.Scheduling.WinForms
 					PaintItem(graphics, new LayoutItem { Item = item, Bounds = bounds,
 						StartsHere = item.StartTime >= columns[i].Date,
 						EndsHere = item.EndTime <= columns[last].Date.AddDays(1),
-						IsHorizontal = true, Resource = columns[i].Resource });
+						IsHorizontal = true });
 					i = last;
 				}
 			}

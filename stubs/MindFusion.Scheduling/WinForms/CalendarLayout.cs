@@ -49,7 +49,6 @@ namespace MindFusion.Scheduling.WinForms
 		public bool StartsHere;
 		public bool EndsHere;
 		public bool IsHorizontal;
-		public Resource Resource;
 	}
 
 	internal class LayoutArea

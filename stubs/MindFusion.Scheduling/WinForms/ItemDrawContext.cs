@@ -33,9 +33,7 @@ namespace MindFusion.Scheduling.WinForms
 			EndsHere = endsHere;
 			IsHorizontal = isHorizontal;
 			_showHeader = showHeader;
-			_selected = selected;
 			_showDescription = showDescription;
-			_resource = resource;
 		}
 
 		public Calendar Calendar { get; private set; }
@@ -50,21 +48,22 @@ namespace MindFusion.Scheduling.WinForms
 		/// <summary>
 		/// The body in Brush (or FillColor), the header in HeaderBrush with the header text (a
 		/// horizontal bar is all header; a vertical item has a HeaderSize strip on top and the
-		/// description below), the four borders, and a frame when selected.
+		/// description below) and the four borders.
 		/// </summary>
 		public void DrawDefault()
 		{
 			Rectangle bounds = Bounds;
 			if (bounds.Width <= 0 || bounds.Height <= 0)
 				return;
-			Fill(Style.Brush, Style.FillColor, bounds);
+			Graphics gdi = ((GdiGraphics)Graphics).Graphics;
+			Calendar.FillRectangle(gdi, Style.Brush, Style.FillColor, bounds);
 
 			Rectangle header = bounds;
 			if (!IsHorizontal)
 				header.Height = Math.Min(bounds.Height, Calendar.ItemSettings.HeaderSize);
 			if (_showHeader && header.Height > 0)
 			{
-				Fill(Style.HeaderBrush, Color.Empty, header);
+				Calendar.FillRectangle(gdi, Style.HeaderBrush, Color.Empty, header);
 				Rectangle text = Inside(header);
 				DrawHeaderText(ref text, false, false);
 			}
@@ -85,12 +84,6 @@ namespace MindFusion.Scheduling.WinForms
 			Line(Style.BorderTopColor, bounds.X, bounds.Y, right, bounds.Y);
 			Line(Style.BorderRightColor, right, bounds.Y, right, bottom);
 			Line(Style.BorderBottomColor, bounds.X, bottom, right, bottom);
-
-			if (_selected)
-			{
-				using (var pen = new Pen(SystemColors.Highlight, 2))
-					Graphics.DrawRectangle(pen, bounds.X + 1, bounds.Y + 1, bounds.Width - 2, bounds.Height - 2);
-			}
 		}
 
 		/// <summary>
@@ -244,14 +237,6 @@ namespace MindFusion.Scheduling.WinForms
 
 		#region Helpers
 
-		private void Fill(MindFusion.Drawing.Brush brush, Color color, Rectangle bounds)
-		{
-			if (bounds.Width <= 0 || bounds.Height <= 0 || (brush == null && color.IsEmpty))
-				return;
-			using (System.Drawing.Brush gdi = brush != null ? brush.CreateGdiBrush(bounds) : new System.Drawing.SolidBrush(color))
-				Graphics.FillRectangle(gdi, bounds);
-		}
-
 		private void Line(Color color, int x1, int y1, int x2, int y2)
 		{
 			if (color.IsEmpty)
@@ -315,8 +300,6 @@ namespace MindFusion.Scheduling.WinForms
 		#endregion
 
 		private bool _showHeader;
-		private bool _selected;
 		private bool _showDescription;
-		private Resource _resource;
 	}
 }
