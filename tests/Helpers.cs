@@ -101,11 +101,38 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Calls a method of the object, public or not, as its event would.
+		/// Calls a control's (or menu item's) protected On... method, as its window messages would.
 		/// </summary>
-		public static void Call(object owner, string method, params object[] args)
+		public static void Raise(object owner, string method, EventArgs e)
 		{
-			owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+			owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { e });
+		}
+
+		/// <summary>
+		/// The entries that a menu, opened, checks.
+		/// </summary>
+		public static IEnumerable<string> Checked(Form form, string menu)
+		{
+			var item = Field<ToolStripMenuItem>(form, menu);
+			Raise(item, "OnDropDownShow", EventArgs.Empty);
+			return item.DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Checked).Select(i => i.Name);
+		}
+
+		/// <summary>
+		/// Answers the next modal dialog of type T, once it shows, from a timer.
+		/// </summary>
+		public static void Answer<T>(Action<T> answer) where T : Form
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += (sender, e) =>
+			{
+				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
+				if (dialog == null)
+					return;
+				timer.Dispose();
+				answer(dialog);
+			};
+			timer.Start();
 		}
 
 		/// <summary>

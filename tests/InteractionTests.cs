@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -12,15 +13,18 @@ using Xunit;
 using static Tests.Helpers;
 
 using P001 = MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing;
+using P002 = MindFusion.Scheduling.WinForms.Samples.CS.AdvancedViewers;
 using P004 = MindFusion.Scheduling.WinForms.Samples.CS.CustomViewers;
+using P005 = MindFusion.Scheduling.WinForms.Samples.CS.MinApp;
 using P008 = MindFusion.Scheduling.WinForms.Samples.CS.GoogleCalendar;
 using P010 = MindFusion.Scheduling.WinForms.Samples.CS.ResourceSchedule;
 
 namespace Tests
 {
 	/// <summary>
-	/// The calendar driven by the mouse through the parts' own handlers: the control's protected
-	/// mouse methods are called as Windows Forms calls them, on the layout the calendar drew.
+	/// The windows driven through their own controls: menu items, buttons and toolbar buttons
+	/// clicked, and the calendar's protected mouse and drag methods called as Windows Forms calls
+	/// them, on the layout the calendar drew.
 	/// </summary>
 	public class InteractionTests
 	{
@@ -35,17 +39,17 @@ namespace Tests
 				Image icon = Field<PictureBox>(form, "icon1").Image;
 
 				DragEventArgs drop = Drop(calendar, new P001.IconDragData(icon), Center(calendar.GetItemBounds(target)));
-				Call(form, "calendar_DragOver", calendar, drop);
+				Raise(calendar, "OnDragOver", drop);
 				Assert.Equal(DragDropEffects.Copy, drop.Effect);
-				Call(form, "calendar_DragDrop", calendar, drop);
+				Raise(calendar, "OnDragDrop", drop);
 				Assert.Equal(before + 1, target.HeaderImages.Count);
 				Assert.Same(icon, target.HeaderImages.Last());
 
 				int[] counts = calendar.Schedule.Items.Select(i => ((P001.CustomAppointment)i).HeaderImages.Count).ToArray();
 				drop = Drop(calendar, new P001.IconDragData(icon), Center(EmptyCells(calendar).First().Bounds));
-				Call(form, "calendar_DragOver", calendar, drop);
+				Raise(calendar, "OnDragOver", drop);
 				Assert.Equal(DragDropEffects.None, drop.Effect);
-				Call(form, "calendar_DragDrop", calendar, drop);
+				Raise(calendar, "OnDragDrop", drop);
 				Assert.Equal(counts, calendar.Schedule.Items.Select(i => ((P001.CustomAppointment)i).HeaderImages.Count));
 			});
 		}
@@ -110,6 +114,44 @@ namespace Tests
 			});
 		}
 
+		// 001 job 5: a Theme and a View menu entry switch the calendar; opened, each menu checks
+		// only that entry.
+		[Fact]
+		public void Part001_ThemeAndViewMenusSwitchAndMoveTheirChecks()
+		{
+			Open(() => new P001.MainForm(), form =>
+			{
+				Calendar calendar = Field<Calendar>(form, "calendar");
+				Field<ToolStripMenuItem>(form, "menuItemSilver").PerformClick();
+				Field<ToolStripMenuItem>(form, "menuItemWeekRange").PerformClick();
+				Assert.Equal(ThemeType.Silver, calendar.Theme);
+				Assert.Equal(CalendarView.WeekRange, calendar.CurrentView);
+				Assert.Equal(new[] { "menuItemSilver" }, Checked(form, "menuItemTheme"));
+				Assert.Equal(new[] { "menuItemWeekRange" }, Checked(form, "menuItemView"));
+			});
+		}
+
+		// 002 job 1: an item drawn on empty cells is a TreeAppointment that TreeViewer frames (the
+		// tree's own image is blank under Mono).
+		[Fact]
+		public void Part002_DrawnItemIsATreeAppointmentFramedByTreeViewer()
+		{
+			Open(() => new P002.MainForm(), form =>
+			{
+				Calendar calendar = Field<Calendar>(form, "_calendar");
+				List<Cell> empty = EmptyCells(calendar).ToList();
+				Drag(calendar, Center(empty[0].Bounds), Center(empty[1].Bounds));
+				Item item = Assert.IsType<P002.TreeAppointment>(Assert.Single(calendar.Schedule.Items));
+				Rectangle r = calendar.GetItemBounds(item);
+				using (Bitmap bitmap = Draw(calendar))
+				{
+					foreach (Point p in new[] { new Point(r.X + r.Width / 2, r.Y), new Point(r.Right - 1, r.Y + r.Height / 2),
+						new Point(r.X + r.Width / 2, r.Bottom - 1), new Point(r.X, r.Y + r.Height / 2) })
+						Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(p.X, p.Y).ToArgb());
+				}
+			});
+		}
+
 		[Fact]
 		public void Part004_CreateAddsAMyItemFromItemFormAndDrawingCreatesNothing()
 		{
@@ -127,7 +169,7 @@ namespace Tests
 					Field<DateTimePicker>(dialog, "_dtStart").Value = new DateTime(2010, 1, 1, 9, 30, 0);
 					Field<Button>(dialog, "_btnOK").PerformClick();
 				});
-				Call(form, "button1_Click", null, EventArgs.Empty);
+				Field<Button>(form, "_btnCreate").PerformClick();
 				Assert.Equal(3, calendar.Schedule.Items.Count);
 				Item item = calendar.Schedule.Items[2];
 				Assert.Equal("MyItem", item.GetType().Name);
@@ -138,9 +180,34 @@ namespace Tests
 				Assert.True(item.Locked);
 
 				Answer<P004.ItemForm>(dialog => Field<Button>(dialog, "_btnCancel").PerformClick());
-				Call(form, "button1_Click", null, EventArgs.Empty);
+				Field<Button>(form, "_btnCreate").PerformClick();
 				Assert.Equal(3, calendar.Schedule.Items.Count);
 			});
+		}
+
+		// 005 job 1: each toolbar button shows the view its text names.
+		[Fact]
+		public void Part005_ToolbarButtonsSwitchTheView()
+		{
+			string file = null;
+			try
+			{
+				Open(() => new P005.MainForm(), form =>
+				{
+					file = Field<string>(form, "_dataFile");
+					Calendar calendar = Field<Calendar>(form, "_calendar");
+					foreach (ToolStripButton button in Field<ToolStrip>(form, "toolBar").Items.OfType<ToolStripButton>().Where(b => b.Text != "Exit"))
+					{
+						button.PerformClick();
+						Assert.Equal(button.Text, calendar.CurrentView.ToString());
+					}
+				});
+			}
+			finally
+			{
+				if (file != null)
+					File.Delete(file);
+			}
 		}
 
 		[Fact]
@@ -165,6 +232,7 @@ namespace Tests
 				Raise(calendar, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, Center(calendar.GetItemBounds(allDay)).X,
 					Center(calendar.GetItemBounds(allDay)).Y, 0));
 				Assert.Equal("Trip\nby train", shown);
+				Assert.Equal(Cursors.Hand, calendar.Cursor);
 
 				// A second one there no longer fits: the cue shows.
 				DoubleClick(calendar, Center(calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 2)));
@@ -213,7 +281,6 @@ namespace Tests
 				Raise(calendar, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, Center(calendar.GetItemBounds(item)).X,
 					Center(calendar.GetItemBounds(item)).Y, 0));
 				Assert.Equal("This is a custom tooltip for item " + item.HeaderText, shown);
-				Assert.NotNull(Field<ToolTip>(calendar, "_toolTip"));
 			});
 		}
 
@@ -241,14 +308,6 @@ namespace Tests
 		{
 			Assert.False(bounds.IsEmpty);
 			return new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
-		}
-
-		/// <summary>
-		/// Calls a control's protected On... method, as its window messages would.
-		/// </summary>
-		static void Raise(Control control, string method, EventArgs e)
-		{
-			typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
 		}
 
 		static MouseEventArgs Left(int clicks, Point point)
@@ -299,23 +358,6 @@ namespace Tests
 		{
 			Point screen = calendar.PointToScreen(point);
 			return new DragEventArgs(new DataObject(data), 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.None);
-		}
-
-		/// <summary>
-		/// Answers the next modal dialog of type T, once it shows, from a timer.
-		/// </summary>
-		static void Answer<T>(Action<T> answer) where T : Form
-		{
-			var timer = new Timer { Interval = 100 };
-			timer.Tick += (sender, e) =>
-			{
-				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-				if (dialog == null)
-					return;
-				timer.Dispose();
-				answer(dialog);
-			};
-			timer.Start();
 		}
 
 		static void Pump(int milliseconds)

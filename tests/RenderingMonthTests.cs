@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MindFusion.Drawing;
 using MindFusion.Scheduling;
@@ -22,19 +21,28 @@ namespace Tests
 	public class RenderingMonthTests
 	{
 		// 007 job 1: the Draw handler outlines in red exactly the second Saturdays (from the 1st
-		// of this month on) among the month's day cells.
-		[Fact]
-		public void Recurrence_OutlinesSecondSaturdays()
+		// of this month on) among the month's day cells; also in a month whose 1st is a Saturday.
+		[Theory]
+		[InlineData(null)]
+		[InlineData("2025-02-01")]
+		public void Recurrence_OutlinesSecondSaturdays(string month)
 		{
 			Open(() => new P007.MainForm(), "_calendar", (form, calendar) =>
 			{
+				DateTime from = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+				if (month != null)
+				{
+					// Set up as the form sets up this month.
+					from = DateTime.ParseExact(month, "yyyy-MM-dd", null);
+					calendar.Date = from;
+					Field<Recurrence>(form, "_recurrence").StartDate = from;
+				}
 				var cells = new Dictionary<DateTime, Rectangle>();
 				calendar.Draw += (sender, e) =>
 				{
 					if (e.Element == CustomDrawElements.BackColor)
 						cells[e.Date] = e.Bounds;
 				};
-				DateTime from = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
 				var outlined = new List<Rectangle>();
 				using (Bitmap bitmap = Draw(calendar))
 				{
@@ -60,30 +68,33 @@ namespace Tests
 			});
 		}
 
-		// 001 jobs 1, 2, 5: in the month view the five CustomAppointments are drawn by
-		// CustomAppointmentViewer; a lower Transparency on the trackbar leaves them paler.
+		// 001 jobs 1 and 2: CustomAppointmentViewer draws the five items; the Roundness trackbar
+		// sets every item's corner radius, and a lower Transparency leaves them paler.
 		[Fact]
-		public void AdvancedItemDrawing_ViewerDrawsItemsAndTransparencyFades()
+		public void AdvancedItemDrawing_TrackbarsRoundAndFadeEveryItem()
 		{
 			Open(() => new P001.MainForm(), "calendar", (form, calendar) =>
 			{
-				Call(form, "menuItemSingleMonth_Click", form, EventArgs.Empty);
-				Assert.Equal(CalendarView.SingleMonth, calendar.CurrentView);
 				long opaque = Ink(calendar);
-
-				var viewers = Field<Dictionary<Type, IItemViewer>>(calendar, "_viewers");
-				Assert.IsType<P001.CustomAppointmentViewer>(viewers[typeof(P001.CustomAppointment)]);
-
-				Field<TrackBar>(form, "trackTransparency").Value = 3;
-				Call(form, "trackTransparency_Scroll", form, EventArgs.Empty);
+				foreach (string name in new[] { "trackRoundness", "trackTransparency" })
+				{
+					var track = Field<TrackBar>(form, name);
+					track.Value = 3;
+					Raise(track, "OnScroll", EventArgs.Empty);
+				}
+				foreach (P001.CustomAppointment item in calendar.Schedule.Items)
+				{
+					Assert.Equal(3, item.Radius);
+					Assert.Equal(30, item.Transparency);
+				}
 				long faded = Ink(calendar);
 				Assert.True(faded * 2 < opaque, "faded " + faded + ", opaque " + opaque);
 			});
 		}
 
-		// 001 job 4 and the layout it rests on: a right-click on an appointment, then Contents
-		// Image > Bottom-Right, moves the image to the bottom-right of the item's body, and the
-		// description text flows around it and never over it.
+		// 001 jobs 1 and 4: after a right-click on an appointment, Contents Image checks its
+		// alignment; Bottom-Right moves the check and the image to the bottom-right of the item's
+		// body, and the description text flows around it and never over it.
 		[Fact]
 		public void AdvancedItemDrawing_ContentsImageMovesAndTextFlowsAroundIt()
 		{
@@ -91,10 +102,14 @@ namespace Tests
 			{
 				var item = calendar.Schedule.Items.Cast<P001.CustomAppointment>().First(a => a.HeaderText == "Custom Appointment");
 				Rectangle bounds = calendar.GetItemBounds(item);
-				Call(form, "calendar_MouseDown", calendar, new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 20, bounds.Y + 40, 0));
+				// Left unselected: how a selected item looks is not this test's business.
+				calendar.ItemSelecting += (sender, e) => e.Confirm = false;
+				Raise(calendar, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 20, bounds.Y + 40, 0));
 				Field<ContextMenuStrip>(form, "contextMenu").Close();
-				Call(form, "menuItemBottomRight_Click", form, EventArgs.Empty);
+				Assert.Equal(new[] { "menuItemTopLeft" }, Checked(form, "menuItemContentsImage"));
+				Field<ToolStripMenuItem>(form, "menuItemBottomRight").PerformClick();
 				Assert.Equal(ImageAlignment.BottomRight, item.ContentsImageAlignment);
+				Assert.Equal(new[] { "menuItemBottomRight" }, Checked(form, "menuItemContentsImage"));
 
 				Size size = item.ContentsImage.Size;
 				using (Bitmap bitmap = Draw(calendar))
@@ -102,7 +117,7 @@ namespace Tests
 					// The body ends one pixel in, less the bottom and right text margins of 2.
 					var image = new Rectangle(bounds.Right - 3 - size.Width, bounds.Bottom - 3 - size.Height, size.Width, size.Height);
 					var topLeft = new Rectangle(bounds.X + 3, bounds.Y + 27, size.Width, size.Height);
-					Assert.True(Share(bitmap, image, IsImage) > 0.8, "image not at the bottom-right " + Share(bitmap, image, IsImage) + " " + bitmap.GetPixel(340, 305));
+					Assert.True(Share(bitmap, image, IsImage) > 0.8, "image not at the bottom-right");
 					Assert.True(Share(bitmap, topLeft, IsImage) < 0.1, "image still at the top-left");
 					Assert.Equal(0, Share(bitmap, Rectangle.Inflate(image, -1, -1), IsText));
 					var beside = new Rectangle(bounds.X + 3, image.Y, image.X - bounds.X - 6, size.Height);

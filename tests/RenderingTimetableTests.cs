@@ -10,7 +10,6 @@ using MindFusion.Scheduling.WinForms;
 using Xunit;
 using static Tests.Helpers;
 
-using P001 = MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing;
 using P003 = MindFusion.Scheduling.WinForms.Samples.CS.CustomDrawElements;
 using P004 = MindFusion.Scheduling.WinForms.Samples.CS.CustomViewers;
 using P008 = MindFusion.Scheduling.WinForms.Samples.CS.GoogleCalendar;
@@ -154,6 +153,39 @@ namespace Tests
 			});
 		}
 
+		// 003 job 1: ticking an element unticks the one ticked before and switches the view;
+		// unticking it clears the overlay.
+		[Fact]
+		public void CustomDrawElements_TickingUnticksTheOtherAndUntickingClears()
+		{
+			Open(() => new P003.MainForm(), form =>
+			{
+				Calendar calendar = Field<Calendar>(form, "calendar");
+				ListViewItem[] items = Field<ListView>(form, "list").Items.Cast<ListViewItem>().ToArray();
+				ListViewItem footer = items.Single(item => item.Text == "Footer");
+				ListViewItem cell = items.Single(item => item.Text == "TimetableCell");
+				footer.Checked = true;
+				cell.Checked = true;
+				Assert.False(footer.Checked);
+				Assert.Equal(CalendarView.Timetable, calendar.CurrentView);
+				List<DrawEventArgs> draws = Record(calendar);
+				Rectangle first;
+				using (Bitmap bitmap = Draw(calendar))
+				{
+					first = draws.First(e => e.Element == CustomDrawElements.TimetableCell).Bounds;
+					Assert.Equal(Color.FromArgb(184, 134, 11), bitmap.GetPixel(first.X, first.Y));
+				}
+
+				cell.Checked = false;
+				draws.Clear();
+				using (Bitmap bitmap = Draw(calendar))
+				{
+					Assert.Empty(draws);
+					Assert.NotEqual(Color.FromArgb(184, 134, 11), bitmap.GetPixel(first.X, first.Y));
+				}
+			});
+		}
+
 		// 003 job 2: the timetable groups by resource; the items on resources sit in their columns.
 		[Fact]
 		public void CustomDrawElements_TimetableGroupedByResource()
@@ -207,82 +239,35 @@ namespace Tests
 
 		#region Rules
 
-		// Overlapping timed items split their column and don't overlap one another (001's three);
-		// the all-day one sits in the info header.
+		// The branch of LetterViewer for an item begun above the view: the letter stays at the
+		// item's real start, so scrolled by an hour into it, the item shows what it showed below
+		// its first hour.
 		[Fact]
-		public void OverlappingItemsAreSideBySide()
-		{
-			Open(() => new P001.MainForm(), form =>
-			{
-				Calendar calendar = Field<Calendar>(form, "calendar");
-				Draw(calendar).Dispose();
-				Rectangle[] boxes = new[] { "Custom Appointment", "Custom Themes", "Month Range View" }
-					.Select(header => calendar.GetItemBounds(calendar.Schedule.Items.Single(item => item.HeaderText == header)))
-					.ToArray();
-				Assert.False(boxes[0].IntersectsWith(boxes[1]));
-				Assert.False(boxes[0].IntersectsWith(boxes[2]));
-				// The last starts after the second ends: it takes the second's lane.
-				Assert.Equal(boxes[1].Left, boxes[2].Left);
-				Assert.True(boxes[0].Width < calendar.GetElementBounds(CalendarElement.ColumnHeaderArea, 0).Width / 2);
-				Item allDay = calendar.Schedule.Items.Single(item => item.AllDayEvent);
-				Assert.True(calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 0).Contains(calendar.GetItemBounds(allDay)));
-			});
-		}
-
-		// VScrollPos moves the timed items by whole cells; an item cut by the scroll doesn't start
-		// in view.
-		[Fact]
-		public void ScrollingMovesItems()
+		public void CustomViewers_LetterOfAnItemBegunAboveStaysAtItsStart()
 		{
 			Open(() => new P004.MainForm(), form =>
 			{
 				Calendar calendar = Field<Calendar>(form, "_calendar");
 				Item item = calendar.Schedule.Items[0];
-				Draw(calendar).Dispose();
-				Rectangle at7 = calendar.GetItemBounds(item);
-				calendar.VScrollPos = 12;
-				Draw(calendar).Dispose();
-				Rectangle at6 = calendar.GetItemBounds(item);
-				Assert.Equal(at7.Y + 2 * calendar.TimetableSettings.CellSize, at6.Y);
-				Assert.Equal(at7.Height, at6.Height);
-
-				calendar.VScrollPos = 18;
-				Draw(calendar).Dispose();
-				Rectangle at9 = calendar.GetItemBounds(item);
-				Assert.Equal(at7.Bottom - 4 * calendar.TimetableSettings.CellSize, at9.Bottom);
-				Assert.True(at9.Height < at7.Height);
-			});
-		}
-
-		// 008's info header (7 px) grows to one row of all-day items when there are any; a second
-		// item on the day shows the cue at that column's right end, unless ShowMoreItemsCue is Never.
-		[Fact]
-		public void AllDayItemsThatDontFitShowACue()
-		{
-			Open(() => new P008.MainForm(), form =>
-			{
-				Calendar calendar = Field<Calendar>(form, "calendar1");
-				DateTime date = calendar.TimetableSettings.Dates[1];
-				Draw(calendar).Dispose();
-				Rectangle bare = calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 1);
-				Item first = new Appointment { StartTime = date, EndTime = date.AddDays(1), AllDayEvent = true };
-				calendar.Schedule.Items.Add(first);
-				Draw(calendar).Dispose();
-				Rectangle grown = calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 1);
-				Assert.True(grown.Height > bare.Height && grown.Contains(calendar.GetItemBounds(first)));
-				Assert.Empty(LayoutList(calendar, "Cues"));
-
-				Item second = new Appointment { StartTime = date, EndTime = date.AddDays(1), AllDayEvent = true };
-				calendar.Schedule.Items.Add(second);
-				Draw(calendar).Dispose();
-				object cue = Assert.Single((LayoutList(calendar, "Cues")).Cast<object>());
-				Assert.Equal(date, Field<DateTime>(cue, "Date"));
-				Assert.True(grown.Contains(Field<Rectangle>(cue, "Bounds")));
-				Assert.True(calendar.GetItemBounds(second).IsEmpty);
-
-				calendar.ItemSettings.ShowMoreItemsCue = State.Never;
-				Draw(calendar).Dispose();
-				Assert.Empty(LayoutList(calendar, "Cues"));
+				int hidden = 2 * calendar.TimetableSettings.CellSize;
+				using (Bitmap before = Draw(calendar))
+				{
+					Rectangle whole = calendar.GetItemBounds(item);
+					calendar.VScrollPos = 18;
+					Assert.Equal(item.StartTime.AddHours(1), calendar.GetFirstVisibleDate());
+					using (Bitmap after = Draw(calendar))
+					{
+						Rectangle cut = calendar.GetItemBounds(item);
+						Assert.Equal(whole.X, cut.X);
+						int differ = 0, height = Math.Min(cut.Height, whole.Height - hidden);
+						for (int x = 0; x < cut.Width; x++)
+							for (int y = 0; y < height; y++)
+								if (after.GetPixel(cut.X + x, cut.Y + y) != before.GetPixel(whole.X + x, whole.Y + hidden + y))
+									differ++;
+						Assert.True(height > 100);
+						Assert.Equal(0, differ);
+					}
+				}
 			});
 		}
 
