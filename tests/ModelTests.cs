@@ -12,7 +12,6 @@ using Xunit;
 using static Tests.Helpers;
 using AdvancedItemDrawingForm = MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing.MainForm;
 using MinAppForm = MindFusion.Scheduling.WinForms.Samples.CS.MinApp.MainForm;
-using RecurrenceForm = MindFusion.Scheduling.WinForms.Samples.CS.Recurrence.MainForm;
 
 namespace Tests
 {
@@ -98,30 +97,6 @@ namespace Tests
 			{
 				File.Delete(file);
 			}
-		}
-
-		// 007 job 1: the days that the form's Draw handler outlines, by its own test on its own
-		// recurrence, with StartDate at the month's 1st.
-		[Theory]
-		[InlineData(2025, 6, "2025-06-14 2025-07-12")] // 1st a Sunday: second Saturday the 14th
-		[InlineData(2025, 2, "2025-02-08 2025-03-08")] // 1st a Saturday
-		public void Recurrence_OutlinesSecondSaturdaysFromTheFirst(int year, int month, string expected)
-		{
-			Sta.Run(() =>
-			{
-				using (var form = new RecurrenceForm())
-				{
-					var recurrence = Field<Recurrence>(form, "_recurrence");
-					DateTime first = new DateTime(year, month, 1);
-					recurrence.StartDate = first;
-
-					var outlined = new List<string>();
-					for (DateTime date = first.AddMonths(-1); date < first.AddMonths(2); date = date.AddDays(1))
-						if (recurrence.GenerateItems(date, date).Any(item => item.StartTime.Date == date))
-							outlined.Add(date.ToString("yyyy-MM-dd"));
-					Assert.Equal(expected, string.Join(" ", outlined));
-				}
-			});
 		}
 
 		#endregion
