@@ -38,7 +38,7 @@ namespace Tests
 				Answer<Form>(dialog => dialog.AcceptButton.PerformClick());
 				var edited = Assert.IsType<ShapeCollection>(editor.EditValue(context, context, holder.Shapes));
 				Assert.NotSame(holder.Shapes, edited);
-				Assert.Equal(new[] { Shape.Ellipse, Shape.Diamond }, edited);
+				Assert.Equal("Ellipse Diamond", string.Join(" ", edited));
 				Assert.Equal("Changing Dialog Changed", string.Join(" ", context.Calls));
 			});
 		}
