@@ -1,11 +1,8 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MindFusion.Scheduling;
 using MindFusion.Scheduling.WinForms;
@@ -114,14 +111,16 @@ namespace Tests
 			});
 		}
 
-		// 001 job 5: a Theme and a View menu entry switch the calendar; opened, each menu checks
-		// only that entry.
+		// 001 job 5: a Theme and a View menu entry switch the calendar and move the menu's check
+		// to that entry.
 		[Fact]
 		public void Part001_ThemeAndViewMenusSwitchAndMoveTheirChecks()
 		{
 			Open(() => new P001.MainForm(), form =>
 			{
 				Calendar calendar = Field<Calendar>(form, "calendar");
+				Assert.Equal(new[] { "menuItemLila" }, Checked(form, "menuItemTheme"));
+				Assert.Equal(new[] { "menuItemTimetable" }, Checked(form, "menuItemView"));
 				Field<ToolStripMenuItem>(form, "menuItemSilver").PerformClick();
 				Field<ToolStripMenuItem>(form, "menuItemWeekRange").PerformClick();
 				Assert.Equal(ThemeType.Silver, calendar.Theme);
@@ -189,25 +188,15 @@ namespace Tests
 		[Fact]
 		public void Part005_ToolbarButtonsSwitchTheView()
 		{
-			string file = null;
-			try
+			Open(() => new P005.MainForm(), form =>
 			{
-				Open(() => new P005.MainForm(), form =>
+				Calendar calendar = Field<Calendar>(form, "_calendar");
+				foreach (ToolStripButton button in Field<ToolStrip>(form, "toolBar").Items.OfType<ToolStripButton>().Where(b => b.Text != "Exit"))
 				{
-					file = Field<string>(form, "_dataFile");
-					Calendar calendar = Field<Calendar>(form, "_calendar");
-					foreach (ToolStripButton button in Field<ToolStrip>(form, "toolBar").Items.OfType<ToolStripButton>().Where(b => b.Text != "Exit"))
-					{
-						button.PerformClick();
-						Assert.Equal(button.Text, calendar.CurrentView.ToString());
-					}
-				});
-			}
-			finally
-			{
-				if (file != null)
-					File.Delete(file);
-			}
+					button.PerformClick();
+					Assert.Equal(button.Text, calendar.CurrentView.ToString());
+				}
+			});
 		}
 
 		[Fact]
