@@ -208,7 +208,8 @@ namespace Tests
 				DateTime day = calendar.TimetableSettings.Dates[2];
 
 				// A double click in the third column's info header adds an all-day item for its date;
-				// the header grows to show it, and its tooltip (job 4) is header and description.
+				// the header grows to show it; over it (job 4) the tooltip is header and description, the
+				// cursor a hand.
 				DoubleClick(calendar, Center(calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 2)));
 				Item allDay = Assert.Single(calendar.Schedule.Items);
 				Assert.True(allDay.AllDayEvent);

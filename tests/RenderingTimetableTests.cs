@@ -247,6 +247,7 @@ namespace Tests
 			{
 				Calendar calendar = Field<Calendar>(form, "_calendar");
 				Item item = calendar.Schedule.Items[0];
+				// An hour: two half-hour cells
 				int hidden = 2 * calendar.TimetableSettings.CellSize;
 				using (Bitmap before = Draw(calendar))
 				{
