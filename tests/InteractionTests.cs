@@ -242,8 +242,10 @@ namespace Tests
 				Assert.Equal(2, Field<int>(form, "infoColumn"));
 
 				// While it is open, clicks inside it select, move and edit nothing.
+				var refused = new List<bool>();
+				calendar.ItemSelecting += (sender, e) => refused.Add(!e.Confirm);
 				Click(calendar, Center(calendar.GetItemBounds(other)));
-				Assert.Same(selected, Field<Item>(calendar, "_selectedItem"));
+				Assert.Equal(new[] { true }, refused);
 				DateTime start = selected.StartTime;
 				Rectangle bounds = calendar.GetItemBounds(selected);
 				Drag(calendar, Center(bounds), Center(bounds) + new Size(0, 3 * calendar.TimetableSettings.CellSize));
@@ -252,6 +254,23 @@ namespace Tests
 				Pump(SystemInformation.DoubleClickTime + 300);
 				Assert.Empty(calendar.Controls.OfType<TextBox>());
 				Assert.Equal(2, Field<int>(form, "infoColumn"));
+
+				// It draws the day's four items in rows; a click on the first says so.
+				Rectangle overlay = Field<Rectangle?>(form, "currentColumnBounds").Value;
+				int size = calendar.ItemSettings.Size;
+				using (Bitmap bitmap = Draw(calendar))
+				{
+					Assert.Equal(Color.Goldenrod.ToArgb(), bitmap.GetPixel(overlay.X + 2, overlay.Y + 2 + 3 * (size + 2) + size / 2).ToArgb());
+					Assert.NotEqual(Color.Goldenrod.ToArgb(), bitmap.GetPixel(overlay.X + 2, overlay.Y + 2 + 4 * (size + 2) + size / 2).ToArgb());
+				}
+				string said = null;
+				Answer<Form>(dialog =>
+				{
+					said = Field<string>(dialog, "msgbox_text");
+					dialog.Close();
+				});
+				Click(calendar, new Point(overlay.X + overlay.Width / 2, overlay.Y + 2 + size / 2));
+				Assert.Equal("Trip was clicked!", said);
 
 				// A click outside closes it.
 				Click(calendar, Center(Cells(calendar).First(c => c.Start.Date == calendar.TimetableSettings.Dates[0]).Bounds));
