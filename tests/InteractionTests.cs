@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MindFusion.Scheduling;
 using MindFusion.Scheduling.WinForms;
@@ -148,6 +149,15 @@ namespace Tests
 						new Point(r.X + r.Width / 2, r.Bottom - 1), new Point(r.X, r.Y + r.Height / 2) })
 						Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(p.X, p.Y).ToArgb());
 				}
+
+				// Each paint renders the tree into a bitmap of the item's size, 4 bytes a pixel, and
+				// frees it: fifty paints hold on to less than half of their bitmaps' bytes.
+				GC.Collect();
+				GC.WaitForPendingFinalizers();
+				long before = NativeMemoryInUse();
+				for (int i = 0; i < 50; i++)
+					calendar.Refresh();
+				Assert.InRange(NativeMemoryInUse() - before, long.MinValue, 50L * r.Width * r.Height * 4 / 2);
 			});
 		}
 
@@ -367,6 +377,23 @@ namespace Tests
 		{
 			Point screen = calendar.PointToScreen(point);
 			return new DragEventArgs(new DataObject(data), 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.None);
+		}
+
+		/// <summary>
+		/// The bytes that the C heap holds (glibc), where GDI+ keeps the pixels of an image.
+		/// </summary>
+		static long NativeMemoryInUse()
+		{
+			MallInfo info = mallinfo2();
+			return (long)info.MmappedBytes + (long)info.AllocatedBytes;
+		}
+
+		[DllImport("libc")]
+		static extern MallInfo mallinfo2();
+
+		struct MallInfo
+		{
+			public UIntPtr Arena, FreeChunks, FastBins, MmappedChunks, MmappedBytes, MaxAllocated, FastBinBytes, AllocatedBytes, FreeBytes, Releasable;
 		}
 
 		static void Pump(int milliseconds)

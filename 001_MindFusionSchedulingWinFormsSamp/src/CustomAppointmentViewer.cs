@@ -479,7 +479,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing
 				{
 					// At a square corner the edge goes all the way to the corner and then turns
 					// down, so the path still connects to AddRight.
-					gp.AddLine(x + r, y, x + width, y);
+					gp.AddLine(x + width - r, y, x + width, y);
 					gp.AddLine(x + width, y, x + width, y + r);
 				}
 			}

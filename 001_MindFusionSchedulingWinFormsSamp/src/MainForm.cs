@@ -219,6 +219,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing
 			if (aboutType == null) return;
 			Form about = (Form)Activator.CreateInstance(aboutType);
 			about.ShowDialog(this);
+			about.Dispose();
 		}
 
 		private void OnExit(object sender, EventArgs e)
@@ -443,6 +444,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing
 				AppointmentForm form = new AppointmentForm(calendar.Schedule);
 				form.SetAppointment(e.Item as Appointment);
 				form.ShowDialog(this);
+				form.Dispose();
 			}
 		}
 

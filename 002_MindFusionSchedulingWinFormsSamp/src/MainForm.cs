@@ -330,6 +330,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedViewers
 
 			Form aboutForm = (Form)Activator.CreateInstance(formType);
 			aboutForm.ShowDialog(this);
+			aboutForm.Dispose();
 		}
 
 		#region Events
@@ -483,6 +484,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedViewers
 				_contextNode.Nodes.Add(form.NodeText);
 				_calendar.Invalidate();
 			}
+			form.Dispose();
 		}
 
 		private void _menuDeleteNode_Click(object sender, System.EventArgs e)

@@ -23,6 +23,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedViewers
 			// Drawn one pixel in so it sits inside the border. DrawRectangle covers Width+1 by
 			// Height+1 pixels, hence the shrink by one.
 			g.DrawImage(image, bounds.Left + 1, bounds.Top + 1);
+			image.Dispose();
 
 			bounds.Width -= 1;
 			bounds.Height -= 1;

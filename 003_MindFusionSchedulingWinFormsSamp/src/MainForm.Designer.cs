@@ -297,6 +297,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.CustomDrawElements
 
 			Form about = (Form)Activator.CreateInstance(type);
 			about.ShowDialog(this);
+			about.Dispose();
 		}
 
 		private void OnExit(object sender, EventArgs e)

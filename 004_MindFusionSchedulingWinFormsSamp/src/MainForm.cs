@@ -141,6 +141,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.CustomViewers
 			// Create and show the about box modally
 			Form aboutBox = (Form)Activator.CreateInstance(tp);
 			aboutBox.ShowDialog(this);
+			aboutBox.Dispose();
 		}
 
 		void OnExit(object sender, EventArgs e)
@@ -169,6 +170,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.CustomViewers
 				itm.Locked = true;
 				_calendar.Schedule.Items.Add(itm);
 			}
+			dlg.Dispose();
 		}
 
 		#endregion

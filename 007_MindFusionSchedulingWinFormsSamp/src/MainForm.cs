@@ -142,6 +142,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.Recurrence
 	
 			Form form = (Form)Activator.CreateInstance(t);
 			form.ShowDialog(this);
+			form.Dispose();
 		}
 
 		private void OnExit(object sender, System.EventArgs e)

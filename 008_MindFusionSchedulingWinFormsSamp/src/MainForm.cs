@@ -244,6 +244,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.GoogleCalendar
 
 			Form dlgAbout = (Form)Activator.CreateInstance(frmAbout);
 			dlgAbout.ShowDialog(this);
+			dlgAbout.Dispose();
 		}
 
 		private void OnExit(object sender, System.EventArgs e)

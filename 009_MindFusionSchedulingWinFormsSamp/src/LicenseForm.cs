@@ -22,7 +22,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.ICalendarFormat
                     "font-family: Courier New; font-size: 10pt; " +
                     "margin: 4pt; cursor: default;'>" +
                 "The DDay.iCal library, its documentation, and its source code" +
-                "<br />are Copyright © 2007 Jordan Blake <jordan.blake@mail.example>." +
+                "<br />are Copyright © 2007 Jordan Blake &lt;jordan.blake@mail.example&gt;." +
                 "<br />All rights reserved." +
                 "<br /><br />" +
                 "Redistribution and use in source and binary forms, with or" +

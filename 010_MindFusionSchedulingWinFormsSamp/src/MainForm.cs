@@ -229,6 +229,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.ResourceSchedule
 			}
 			Form dlg = (Form)Activator.CreateInstance(type);
 			dlg.ShowDialog(this);
+			dlg.Dispose();
 		}
 
 		private void OnExit(object sender, EventArgs e)
