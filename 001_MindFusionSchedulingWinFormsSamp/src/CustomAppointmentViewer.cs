@@ -167,7 +167,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing
 					r2.X += itemSize + 2; r2.Width -= itemSize + 2;
 				}
 
-				string startTime = ((Item)item).StartTime.ToString("HH:mm");
+				string startTime = item.StartTime.ToString("HH:mm");
 				SizeF startTimeSize = g.MeasureString(startTime, context.Style.Font);
 
 				headerRect = r2;

@@ -50,9 +50,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing
             // click has happened yet.
             ThemeChanged();				
 			
-			CustomAppointment appointment = null;
-			
-			appointment = new CustomAppointment();
+			CustomAppointment appointment = new CustomAppointment();
 			// Times are offsets from midnight of the shown date: 2.5 h to 7 h is 02:30–07:00. The
 			// items overlap on purpose.
 			appointment.StartTime = calendar.Date.Date + TimeSpan.FromHours(2.5);
@@ -117,9 +115,8 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing
 				+ "<b><i>Monday</i></b>, on the third day of each month, and so on.";
 			appointment.HeaderImages.Add(Resources.Icon5);
 			appointment.ContentsImage = Resources.CarImage;
-			// -1 is outside the named alignments; the None menu entry sets and checks this same
-			// value.
-			appointment.ContentsImageAlignment = (ImageAlignment)(-1);
+			// The None menu entry sets and checks this same value.
+			appointment.ContentsImageAlignment = ImageAlignment.None;
 			calendar.Schedule.Items.Add(appointment);
 			
 			appointment = new CustomAppointment();
@@ -132,7 +129,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing
 			appointment.HeaderImages.Add(Resources.Icon4);
 			appointment.HeaderImages.Add(Resources.Icon5);
 			appointment.ContentsImage = Resources.CarImage;
-			appointment.ContentsImageAlignment = (ImageAlignment)(-1);
+			appointment.ContentsImageAlignment = ImageAlignment.None;
 			calendar.Schedule.Items.Add(appointment);
 		}
 
@@ -352,13 +349,13 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing
 					{
 						for (int i = 0; i < lgbrush.InterpolationColors.Colors.Length; i++)
 							lgbrush.InterpolationColors.Colors[i] = Color.FromArgb(alpha,
-								(Color)lgbrush.InterpolationColors.Colors[i]);
+								lgbrush.InterpolationColors.Colors[i]);
 					}
 				}
 				else if (brush is SolidBrush)
 				{
 					SolidBrush sbrush = brush as SolidBrush;
-					sbrush.Color = Color.FromArgb(alpha, (Color)sbrush.Color);
+					sbrush.Color = Color.FromArgb(alpha, sbrush.Color);
 				}
 			}
 			
@@ -463,7 +460,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing
             menuItemBottomLeft.Enabled = clickedAppointment != null;
 
 			if (clickedAppointment != null) {
-				menuItemNone.Checked = (int)clickedAppointment.ContentsImageAlignment == -1;
+				menuItemNone.Checked = clickedAppointment.ContentsImageAlignment == ImageAlignment.None;
 				menuItemLeft.Checked = clickedAppointment.ContentsImageAlignment == ImageAlignment.Left;
 				menuItemTopLeft.Checked = clickedAppointment.ContentsImageAlignment == ImageAlignment.TopLeft;
 				menuItemTop.Checked = clickedAppointment.ContentsImageAlignment == ImageAlignment.Top;
@@ -478,7 +475,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.AdvancedItemDrawing
         private void menuItemNone_Click(object sender, EventArgs e)
         {
             if (clickedAppointment != null)
-                clickedAppointment.ContentsImageAlignment = (ImageAlignment)(-1);
+                clickedAppointment.ContentsImageAlignment = ImageAlignment.None;
         }
 
         private void menuItemTopLeft_Click(object sender, EventArgs e)
