@@ -151,11 +151,11 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.CustomDrawElements
 			{
 				CustomDrawElements elem = (CustomDrawElements)list.Items[e.Index].Tag;
 
-				// Casting to long allows cases beyond the int range, such as 4294967296. Values
-				// with no case keep the current view.
+				// Elements that have no name here are matched by their value. Values with no case
+				// keep the current view.
 				switch ((long)elem)
 				{
-					case 1L:
+					case (long)CustomDrawElements.BackColor:
 					case 2L:
 					case 4L:
 					case 8L:
@@ -170,10 +170,10 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.CustomDrawElements
 					case 8388608L:
 						calendar.CurrentView = CalendarView.WeekRange;
 						break;
-					case 2048L:
-					case 4096L:
-					case 4294967296L:
-					case 8589934592L:
+					case (long)CustomDrawElements.TimetableColumnHeader:
+					case (long)CustomDrawElements.TimetableInfoHeader:
+					case (long)CustomDrawElements.TimetableTimelineCell:
+					case (long)CustomDrawElements.TimetableCell:
 						calendar.CurrentView = CalendarView.Timetable;
 						break;
 					case 8192L:
@@ -188,10 +188,10 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.CustomDrawElements
 					case 1073741824L:
 						calendar.CurrentView = CalendarView.List;
 						break;
-					case 16777216L:
-					case 33554432L:
-					case 67108864L:
-					case 134217728L:
+					case (long)CustomDrawElements.ResourceHeader:
+					case (long)CustomDrawElements.TimelineTick:
+					case (long)CustomDrawElements.GridBackground:
+					case (long)CustomDrawElements.GridForeground:
 					case 268435456L:
 					case 536870912L:
 						calendar.CurrentView = CalendarView.ResourceView;
