@@ -149,7 +149,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.CustomViewers
 			Close();
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void _btnCreate_Click(object sender, System.EventArgs e)
 		{
 			ItemForm dlg = new ItemForm();
 			if (dlg.ShowDialog(this) == DialogResult.OK)
@@ -307,7 +307,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.CustomViewers
             this._btnCreate.TabIndex = 0;
             this._btnCreate.Text = "Create...";
             this._btnCreate.UseVisualStyleBackColor = true;
-            this._btnCreate.Click += new System.EventHandler(this.button1_Click);
+            this._btnCreate.Click += new System.EventHandler(this._btnCreate_Click);
             // 
             // statusBar
             // 
