@@ -38,7 +38,7 @@ namespace MindFusion.Charting.Design
 				context.OnComponentChanged();
 				// A clone is returned so the property receives a new instance rather than the one
 				// the dialog edited, which makes the grid treat the value as changed.
-				return (object)shapes.Clone();
+				return shapes.Clone();
 			}
 			else
 				return base.EditValue(context, provider, value);
@@ -87,13 +87,13 @@ namespace MindFusion.Charting.Design
 			int x = e.Bounds.Left + e.Bounds.Width / 2;
 			int y = e.Bounds.Top + 2;
 			int size = e.Bounds.Size.Height - 4;
-			Pen borderColor = new Pen(Color.Black);
-			SolidBrush fillColor = new SolidBrush(Color.LightGray);
+			Pen borderPen = new Pen(Color.Black);
+			SolidBrush fillBrush = new SolidBrush(Color.LightGray);
             switch (shape)
             {
 				case Shape.Ellipse:
-					e.Graphics.FillEllipse(fillColor, x - size / 2, y, size, size);
-					e.Graphics.DrawEllipse(borderColor, x - size / 2, y, size, size);
+					e.Graphics.FillEllipse(fillBrush, x - size / 2, y, size, size);
+					e.Graphics.DrawEllipse(borderPen, x - size / 2, y, size, size);
 					break;
 				case Shape.Diamond:
 					PointF[] diamond = new PointF[4];
@@ -101,26 +101,26 @@ namespace MindFusion.Charting.Design
 					diamond[1] = new PointF(x + size / 2, y + size / 2);
 					diamond[2] = new PointF(x, y + size);
 					diamond[3] = new PointF(x - size / 2, y + size / 2);
-					e.Graphics.FillPolygon(fillColor, diamond);
-					e.Graphics.DrawPolygon(borderColor, diamond);
+					e.Graphics.FillPolygon(fillBrush, diamond);
+					e.Graphics.DrawPolygon(borderPen, diamond);
 					break;
 				case Shape.Rectangle:
-					e.Graphics.FillRectangle(fillColor, x - size / 2, y, size, size);
-					e.Graphics.DrawRectangle(borderColor, x - size / 2, y, size, size);
+					e.Graphics.FillRectangle(fillBrush, x - size / 2, y, size, size);
+					e.Graphics.DrawRectangle(borderPen, x - size / 2, y, size, size);
 					break;
 				case Shape.Triangle:
-					PointF[] rect = new PointF[3];
-					rect[0] = new PointF(x, y);
-					rect[1] = new PointF(x + size / 2, y + size);
-					rect[2] = new PointF(x - size / 2, y + size);
-					e.Graphics.FillPolygon(fillColor, rect);
-					e.Graphics.DrawPolygon(borderColor, rect);
+					PointF[] triangle = new PointF[3];
+					triangle[0] = new PointF(x, y);
+					triangle[1] = new PointF(x + size / 2, y + size);
+					triangle[2] = new PointF(x - size / 2, y + size);
+					e.Graphics.FillPolygon(fillBrush, triangle);
+					e.Graphics.DrawPolygon(borderPen, triangle);
 					break;
 			}
 					
 			// Pen and brush are created for each paint, so they are released here.
-			borderColor.Dispose();
-			fillColor.Dispose();
+			borderPen.Dispose();
+			fillBrush.Dispose();
 		}
 	}
 }
