@@ -150,7 +150,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.Recurrence
 			Close();
 		}
 
-		private void _schedule_Draw(object sender, DrawEventArgs e)
+		private void _calendar_Draw(object sender, DrawEventArgs e)
 		{
 			if (e.Element == CustomDrawElements.BackColor)
 			{
@@ -264,7 +264,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.Recurrence
 			this._calendar.Size = new System.Drawing.Size(628, 495);
 			this._calendar.TabIndex = 0;
 			this._calendar.WeekRangeSettings.HeaderStyle = MindFusion.Scheduling.WinForms.WeekRangeHeaderStyle.None;
-			this._calendar.Draw += new System.EventHandler<MindFusion.Scheduling.WinForms.DrawEventArgs>(this._schedule_Draw);
+			this._calendar.Draw += new System.EventHandler<MindFusion.Scheduling.WinForms.DrawEventArgs>(this._calendar_Draw);
 			// 
 			// _statusBar
 			// 
