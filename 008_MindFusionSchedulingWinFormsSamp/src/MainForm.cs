@@ -509,8 +509,8 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.GoogleCalendar
 
 				// This draws a frame line above the timeline slot containing the time of day of
 				// the first visible date.
-				TimeSpan timeNow = this.calendar1.GetFirstVisibleDate().TimeOfDay;
-				if (start.TimeOfDay <= timeNow && timeNow < end.TimeOfDay)
+				TimeSpan firstVisibleTime = this.calendar1.GetFirstVisibleDate().TimeOfDay;
+				if (start.TimeOfDay <= firstVisibleTime && firstVisibleTime < end.TimeOfDay)
 				{
 					using (Pen pen = new Pen(frameColor))
 						e.Graphics.DrawLine(pen, e.Bounds.Left, e.Bounds.Top - 1, e.Bounds.Right - 1, e.Bounds.Top - 1);
@@ -521,12 +521,12 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.GoogleCalendar
 				bool isToday = e.Date == DateTime.Today;
 				// This is true for the column after today. Its left-edge line, together with
 				// today's, frames today's column on both sides.
-				bool isYesterday = e.Date.AddDays(-1) == DateTime.Today;
+				bool isTomorrow = e.Date.AddDays(-1) == DateTime.Today;
 
 				using (Pen pen = new Pen(lineColor))
 					e.Graphics.DrawLine(pen, e.Bounds.Right - 1, e.Bounds.Top, e.Bounds.Right - 1, e.Bounds.Bottom);
 
-				if (isToday || isYesterday)
+				if (isToday || isTomorrow)
 				{
 					if (isToday)
 					{
@@ -549,7 +549,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.GoogleCalendar
 				DateTime end = e.Date.Add(e.EndTime);
 				
 				bool isToday = e.Date == DateTime.Today;
-				bool isYesterday = e.Date.AddDays(-1) == DateTime.Today;
+				bool isTomorrow = e.Date.AddDays(-1) == DateTime.Today;
 
 				Pen linePen = new Pen(lineColor);
 				Pen todayPen = new Pen(todayDarkColor);
@@ -573,7 +573,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.GoogleCalendar
 					e.Graphics.DrawLine(linePen, e.Bounds.Left, e.Bounds.Top, e.Bounds.Right - 1, e.Bounds.Top);
 				}
 
-				if (isToday || isYesterday)
+				if (isToday || isTomorrow)
 					e.Graphics.DrawLine(todayPen, e.Bounds.Left, e.Bounds.Top, e.Bounds.Left, e.Bounds.Bottom - 1);
 
 				linePen.Dispose();
@@ -583,29 +583,29 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.GoogleCalendar
 				DateTime now = DateTime.Now;
 				if (start <= now && now < end)
 				{
-					// a is the fraction of the slot already elapsed. For a 10:00–10:30 cell 20 px
-					// high at 10:15, a = 0.5 and l = Top + 10.
-					double a = (now.Ticks - start.Ticks) / (double)(end.Ticks - start.Ticks);
-					int l = e.Bounds.Top + (int)(e.Bounds.Height * a);
+					// elapsed is the fraction of the slot already gone. For a 10:00–10:30 cell 20 px
+					// high at 10:15, elapsed = 0.5 and lineY = Top + 10.
+					double elapsed = (now.Ticks - start.Ticks) / (double)(end.Ticks - start.Ticks);
+					int lineY = e.Bounds.Top + (int)(e.Bounds.Height * elapsed);
 
                     using (Pen nowPen = new Pen(nowColor, 2))
                     {
-                        e.Graphics.DrawLine(nowPen, e.Bounds.Left + 3, l, e.Bounds.Right - 3, l);
+                        e.Graphics.DrawLine(nowPen, e.Bounds.Left + 3, lineY, e.Bounds.Right - 3, lineY);
 
                         // Two 4 px arrowheads point inward from the left and right edges at the
                         // marker line.
                         Point[] pts1 = new Point[]
 					    {
-						    new Point(e.Bounds.Left + 1, l - 4),
-						    new Point(e.Bounds.Left + 1, l + 4),
-						    new Point(e.Bounds.Left + 4 + 1, l)
+						    new Point(e.Bounds.Left + 1, lineY - 4),
+						    new Point(e.Bounds.Left + 1, lineY + 4),
+						    new Point(e.Bounds.Left + 4 + 1, lineY)
 					    };
 
                         Point[] pts2 = new Point[]
 					    {
-						    new Point(e.Bounds.Right - 1, l - 4),
-						    new Point(e.Bounds.Right - 1, l + 4),
-						    new Point(e.Bounds.Right - 4 - 1, l)
+						    new Point(e.Bounds.Right - 1, lineY - 4),
+						    new Point(e.Bounds.Right - 1, lineY + 4),
+						    new Point(e.Bounds.Right - 4 - 1, lineY)
 					    };
 
                         using (Brush nowBrush = new SolidBrush(nowColor))
