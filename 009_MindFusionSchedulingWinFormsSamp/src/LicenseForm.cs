@@ -71,7 +71,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.ICalendarFormat
 
         /// <summary>
         /// Both browsers fill the client area, and browser is added first, so it sits on top in
-        /// z-order. 0x228 by 0x1c5 is 552 by 453 pixels.
+        /// z-order.
         /// </summary>
         private void InitializeComponent()
         {
@@ -83,7 +83,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.ICalendarFormat
             this.webBrowser1.Location = new Point(0, 0);
             this.webBrowser1.MinimumSize = new Size(20, 20);
             this.webBrowser1.Name = "webBrowser1";
-            this.webBrowser1.Size = new Size(0x228, 0x1c5);
+            this.webBrowser1.Size = new Size(552, 453);
             this.webBrowser1.TabIndex = 0;
             this.browser.AllowNavigation = false;
             this.browser.Dock = DockStyle.Fill;
@@ -92,16 +92,16 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.ICalendarFormat
             this.browser.MinimumSize = new Size(20, 20);
             this.browser.Name = "browser";
             this.browser.ScriptErrorsSuppressed = true;
-            this.browser.Size = new Size(0x228, 0x1c5);
+            this.browser.Size = new Size(552, 453);
             this.browser.TabIndex = 1;
-            base.AutoScaleDimensions = new SizeF(6f, 13f);
-            base.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(0x228, 0x1c5);
-            base.Controls.Add(this.browser);
-            base.Controls.Add(this.webBrowser1);
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(552, 453);
+            this.Controls.Add(this.browser);
+            this.Controls.Add(this.webBrowser1);
             this.Icon = (Icon)resources.GetObject("$this.Icon");
-            base.Name = "LicenseForm";
-            base.StartPosition = FormStartPosition.CenterParent;
+            this.Name = "LicenseForm";
+            this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "DDay.iCal License";
             this.ResumeLayout(false);
         }
