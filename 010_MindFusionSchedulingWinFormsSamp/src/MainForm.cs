@@ -32,20 +32,17 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.ResourceSchedule
 			centered.Alignment = StringAlignment.Center;
 			centered.LineAlignment = StringAlignment.Center;
 
-			cleft = new StringFormat();
-			cleft.Alignment = StringAlignment.Near;
-			cleft.LineAlignment = StringAlignment.Center;
+			centeredLeft = new StringFormat();
+			centeredLeft.Alignment = StringAlignment.Near;
+			centeredLeft.LineAlignment = StringAlignment.Center;
 
 
 
-            ColorData cd = null;
-
-            Resource res = null;
-            res = new Resource();
+            Resource res = new Resource();
             // The three name lines fill the header's top, middle and bottom bands, in that order.
             res.Name = "Helpdesk\nDACH-Ka\nKLMO";
             calendar.Resources.Add(res);
-            cd = new ColorData();
+            ColorData cd = new ColorData();
             cd.HeaderBack1 = Color.FromArgb(192, 192, 192);
             cd.HeaderBack3 = Color.Yellow;
             res.Tag = cd;
@@ -111,8 +108,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.ResourceSchedule
             cd.HeaderFore1 = Color.White;
             res.Tag = cd;
 
-            Appointment app = null;
-            app = new Appointment();
+            Appointment app = new Appointment();
             app.StartTime = new DateTime(2007, 6, 10);
             app.EndTime = new DateTime(2007, 6, 15);
             app.AllDayEvent = true;
@@ -353,7 +349,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.ResourceSchedule
                             e.Graphics.RotateTransform(270);
                             e.Graphics.TranslateTransform(-rect.Left - r, -rect.Top - r);
                         }
-                        e.Graphics.DrawString(text, e.Style.HeaderFont, brush, rect, weekPart ? cleft : centered);
+                        e.Graphics.DrawString(text, e.Style.HeaderFont, brush, rect, weekPart ? centeredLeft : centered);
                         if (!weekPart)
                             e.Graphics.Restore(state);
                         brush.Dispose();
@@ -407,7 +403,7 @@ namespace MindFusion.Scheduling.WinForms.Samples.CS.ResourceSchedule
 
 		private string _appPath;
 		private StringFormat centered;
-		private StringFormat cleft;
+		private StringFormat centeredLeft;
 
 		#endregion
 	}
