@@ -112,7 +112,7 @@ namespace Tests
 			});
 		}
 
-		// 001 job 5: a Theme and a View menu entry switch the calendar and move the menu's check
+		// 001: a Theme and a View menu entry switch the calendar and move the menu's check
 		// to that entry.
 		[Fact]
 		public void Part001_ThemeAndViewMenusSwitchAndMoveTheirChecks()
@@ -131,7 +131,7 @@ namespace Tests
 			});
 		}
 
-		// 002 job 1: an item drawn on empty cells is a TreeAppointment that TreeViewer frames (the
+		// 002: an item drawn on empty cells is a TreeAppointment that TreeViewer frames (the
 		// tree's own image is blank under Mono).
 		[Fact]
 		public void Part002_DrawnItemIsATreeAppointmentFramedByTreeViewer()
@@ -194,7 +194,7 @@ namespace Tests
 			});
 		}
 
-		// 005 job 1: each toolbar button shows the view its text names.
+		// 005: each toolbar button shows the view its text names.
 		[Fact]
 		public void Part005_ToolbarButtonsSwitchTheView()
 		{
@@ -218,7 +218,7 @@ namespace Tests
 				DateTime day = calendar.TimetableSettings.Dates[2];
 
 				// A double click in the third column's info header adds an all-day item for its date;
-				// the header grows to show it; over it (job 4) the tooltip is header and description, the
+				// the header grows to show it; over it the tooltip is header and description, the
 				// cursor a hand.
 				DoubleClick(calendar, Center(calendar.GetElementBounds(CalendarElement.ColumnInfoHeaderArea, 2)));
 				Item allDay = Assert.Single(calendar.Schedule.Items);

@@ -19,9 +19,9 @@ namespace Tests
 	/// </summary>
 	public class ModelTests
 	{
-		#region Jobs
+		#region What the parts do
 
-		// 005 job 2: closing saves Schedule.dat beside the exe; the next start loads it.
+		// 005: closing saves Schedule.dat beside the exe; the next start loads it.
 		[Fact]
 		public void MinApp_ClosingSavesAndNextStartLoads()
 		{
@@ -58,7 +58,7 @@ namespace Tests
 			}
 		}
 
-		// 001 job 8: the form's CustomAppointments ("roundapp") saved and loaded, binary and XML,
+		// 001: the form's CustomAppointments ("roundapp") saved and loaded, binary and XML,
 		// and cloned, keep radius, transparency, header images, contents image and alignment.
 		[Theory]
 		[InlineData(ContentType.Binary)]
@@ -100,7 +100,7 @@ namespace Tests
 
 		#endregion
 
-		#region Rules the jobs rest on
+		#region Rules
 
 		// CopyOccurrence: each occurrence of a recurring CustomAppointment has its own header-image list.
 		[Fact]

@@ -20,7 +20,7 @@ namespace Tests
 	/// </summary>
 	public class RenderingMonthTests
 	{
-		// 007 job 1: the Draw handler outlines in red exactly the second Saturdays (from the 1st
+		// 007: the Draw handler outlines in red exactly the second Saturdays (from the 1st
 		// of this month on) among the month's day cells; also in a month whose 1st is a Saturday.
 		[Theory]
 		[InlineData(null)]
@@ -68,7 +68,7 @@ namespace Tests
 			});
 		}
 
-		// 001 jobs 1 and 2: CustomAppointmentViewer draws the five items; the Roundness trackbar
+		// 001: CustomAppointmentViewer draws the five items; the Roundness trackbar
 		// sets every item's corner radius, and a lower Transparency leaves them paler.
 		[Fact]
 		public void AdvancedItemDrawing_TrackbarsRoundAndFadeEveryItem()
@@ -92,7 +92,7 @@ namespace Tests
 			});
 		}
 
-		// 001 jobs 1 and 4: after a right-click on an appointment, Contents Image checks its
+		// 001: after a right-click on an appointment, Contents Image checks its
 		// alignment; Bottom-Right moves the check and the image to the bottom-right of the item's
 		// body, and the description text flows around it and never over it.
 		[Fact]

@@ -21,9 +21,9 @@ namespace Tests
 	/// </summary>
 	public class RenderingTimetableTests
 	{
-		#region Jobs
+		#region What the parts do
 
-		// 008 job 1: its handler paints the timeline cells ("1pm"), info headers, cells with dotted
+		// 008: its handler paints the timeline cells ("1pm"), info headers, cells with dotted
 		// hour lines, column headers and footer; today's column is highlighted.
 		[Fact]
 		public void GoogleCalendar_CustomDrawnTimetable()
@@ -70,7 +70,7 @@ namespace Tests
 			});
 		}
 
-		// 010 job 1: eight three-band resource headers in each resource's colours, "week N" middle
+		// 010: eight three-band resource headers in each resource's colours, "week N" middle
 		// ticks, weekend day ticks silver, red corner marks, the booking and holidays on the first row.
 		[Fact]
 		public void ResourceSchedule_CustomDrawnResourceView()
@@ -120,7 +120,7 @@ namespace Tests
 			});
 		}
 
-		// 003 job 1: ticking an element switches to its view, and its Draw handler paints the
+		// 003: ticking an element switches to its view, and its Draw handler paints the
 		// goldenrod overlay on that element.
 		[Theory]
 		[InlineData("BackColor", CalendarView.SingleMonth)]
@@ -151,7 +151,7 @@ namespace Tests
 			});
 		}
 
-		// 003 job 1: ticking an element unticks the one ticked before and switches the view;
+		// 003: ticking an element unticks the one ticked before and switches the view;
 		// unticking it clears the overlay.
 		[Fact]
 		public void CustomDrawElements_TickingUnticksTheOtherAndUntickingClears()
@@ -184,7 +184,7 @@ namespace Tests
 			});
 		}
 
-		// 003 job 2: the timetable groups by resource; the items on resources sit in their columns.
+		// 003: the timetable groups by resource; the items on resources sit in their columns.
 		[Fact]
 		public void CustomDrawElements_TimetableGroupedByResource()
 		{
@@ -211,7 +211,7 @@ namespace Tests
 			});
 		}
 
-		// 004 job 1: LetterViewer draws each MyItem (its Letter image at the item's corner) in
+		// 004: LetterViewer draws each MyItem (its Letter image at the item's corner) in
 		// the timetable scrolled to 7:00.
 		[Fact]
 		public void CustomViewers_LetterViewerDrawsEachItem()
